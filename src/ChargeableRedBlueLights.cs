@@ -66,7 +66,7 @@ public class ChargeableRedBlueLights : UnityEngine.MonoBehaviour, IChargeable
     {
         // Type A shows blue, every other type shows red, read again each frame so a type change
         // shows at once.
-        UnityEngine.Material onMaterial = m_interactiveElement.ElementType == Constants.ElementType.A ? m_onBlueMaterial : m_onRedMaterial;
+        UnityEngine.Material onMaterial = m_interactiveElement.ElementType == InteractiveElement.InteractiveElementType.Blue ? m_onBlueMaterial : m_onRedMaterial;
 
         int numLightsOn = UnityEngine.Mathf.FloorToInt(charge * m_lightMeshes.Count);
 

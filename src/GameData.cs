@@ -191,7 +191,7 @@ public class GameData : MonoBehaviour
             {
                 LevelData.Medal medal = LevelData.Medal.NoMedal;
 
-                if (m_playerProgress.CurrentMedalForLevel(level, out medal))
+                if (m_playerProgress.CurrentMedalForLevel(level, ref medal))
                 {
                     switch (medal)
                     {

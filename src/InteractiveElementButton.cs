@@ -52,7 +52,7 @@ public class InteractiveElementButton : MonoBehaviour
     {
         // Keyboard mapping is crossed: the Left element answers the right arrow key and every
         // other type the left arrow key.
-        KeyCode key = m_elementType == InteractiveElement.InteractiveElementType.Left ? KeyCode.RightArrow : KeyCode.LeftArrow;
+        KeyCode key = m_elementType == InteractiveElement.InteractiveElementType.Blue ? KeyCode.RightArrow : KeyCode.LeftArrow;
         if (Input.GetKeyDown(key))
         {
             OnDown();

@@ -1,0 +1,110 @@
+using System;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The start: does the host's part. It creates the boot object as the first scene would, then runs
+/// the engine loop at 60 frames a second, reading console lines as the device's input.
+/// </summary>
+public static class Program
+{
+	public const float FRAME_TIME = 1f / 60f;
+
+	public static int Main(string[] args)
+	{
+		// An optional first argument names the folder that holds level scenes.
+		if (args.Length > 0)
+		{
+			Environment.SetEnvironmentVariable("UNITY_SCENES_DIR", Path.GetFullPath(args[0]));
+		}
+
+		Boot();
+		Run(Console.In, Console.Out);
+		return 0;
+	}
+
+	/// <summary>
+	/// Creates what the boot scene holds: the object with GameController.
+	/// </summary>
+	public static GameController Boot()
+	{
+		GameObject boot = new GameObject("GameController");
+		return boot.AddComponent<GameController>();
+	}
+
+	/// <summary>
+	/// Runs one frame per command (and the frames a wait asks for) until the input ends or the game
+	/// quits.
+	/// </summary>
+	public static void Run(TextReader input, TextWriter output)
+	{
+		string line;
+		while (!EngineLoop.QuitRequested && (line = input.ReadLine()) != null)
+		{
+			string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0)
+			{
+				continue;
+			}
+
+			string argument = words.Length > 1 ? string.Join(" ", words, 1, words.Length - 1) : string.Empty;
+			switch (words[0])
+			{
+				case "wait":
+					Frames(float.Parse(argument, CultureInfo.InvariantCulture));
+					continue;
+				case "click":
+					Report(output, ScreenText.Click(argument), line);
+					break;
+				case "down":
+					Report(output, ScreenText.PointerDown(argument), line);
+					break;
+				case "up":
+					Report(output, ScreenText.PointerUp(argument), line);
+					break;
+				case "key":
+					Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), argument, true));
+					break;
+				case "tap":
+					Touch touch = new Touch();
+					touch.position = new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
+					touch.phase = TouchPhase.Began;
+					touch.tapCount = 1;
+					Input.AddTouch(touch);
+					break;
+				case "screen":
+					output.Write(ScreenText.Describe());
+					continue;
+				case "quit":
+					return;
+				default:
+					output.WriteLine("unknown command: " + line);
+					continue;
+			}
+
+			EngineLoop.Step(FRAME_TIME);
+		}
+	}
+
+	/// <summary>
+	/// Runs the frames that the given number of seconds holds.
+	/// </summary>
+	public static void Frames(float seconds)
+	{
+		int frames = Mathf.Max(1, Mathf.RoundToInt(seconds / FRAME_TIME));
+		for (int i = 0; i < frames && !EngineLoop.QuitRequested; i++)
+		{
+			EngineLoop.Step(FRAME_TIME);
+		}
+	}
+
+	private static void Report(TextWriter output, bool done, string line)
+	{
+		if (!done)
+		{
+			output.WriteLine("nothing to do: " + line);
+		}
+	}
+}

@@ -1,0 +1,55 @@
+// Stand-in for SRDebugger: SRDebug.Init, the options panel flag, the settings asset and SROptions' change delegate.
+using System;
+
+public delegate void SROptionsPropertyChanged(object sender, string propertyName);
+
+namespace SRDebugger
+{
+    // The settings asset (Resources/SRDebugger/Settings); it only holds data.
+    public class Settings : UnityEngine.ScriptableObject
+    {
+    }
+}
+
+namespace SRDebugger.Services
+{
+    public interface IDebugService
+    {
+        bool IsDebugPanelVisible { get; }
+        void ShowDebugPanel();
+        void HideDebugPanel();
+    }
+}
+
+public static class SRDebug
+{
+    private sealed class DebugService : SRDebugger.Services.IDebugService
+    {
+        public bool IsDebugPanelVisible { get; private set; }
+
+        // The options panel is SROptions.Current; the start's console reaches it through SROptionsConsole.
+        public void ShowDebugPanel()
+        {
+            IsDebugPanelVisible = true;
+        }
+
+        public void HideDebugPanel()
+        {
+            IsDebugPanelVisible = false;
+        }
+    }
+
+    private static SRDebugger.Services.IDebugService s_instance;
+
+    public static bool IsInitialized { get { return s_instance != null; } }
+
+    public static SRDebugger.Services.IDebugService Instance { get { return s_instance; } }
+
+    public static void Init()
+    {
+        if (s_instance == null)
+        {
+            s_instance = new DebugService();
+        }
+    }
+}

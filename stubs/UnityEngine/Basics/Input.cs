@@ -1,0 +1,140 @@
+// Stand-in for UnityEngine's Input (keys and touches fed by the start's console or by tests).
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class Input
+    {
+        static readonly HashSet<KeyCode> s_held = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> s_down = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> s_up = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> s_releaseNextFrame = new HashSet<KeyCode>();
+        static readonly List<Touch> s_touches = new List<Touch>();
+
+        public static bool multiTouchEnabled { get; set; } = true;
+
+        public static bool GetKey(KeyCode key)
+        {
+            return s_held.Contains(key);
+        }
+
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return s_down.Contains(key);
+        }
+
+        public static bool GetKeyUp(KeyCode key)
+        {
+            return s_up.Contains(key);
+        }
+
+        /// <summary>The touches of this frame (a copy).</summary>
+        public static Touch[] touches { get { return s_touches.ToArray(); } }
+
+        public static int touchCount { get { return s_touches.Count; } }
+
+        public static Touch GetTouch(int index)
+        {
+            return s_touches[index];
+        }
+
+        /// <summary>Holds or releases a key; GetKeyDown/GetKeyUp are true until the end of the next frame.</summary>
+        public static void SetKey(KeyCode key, bool held)
+        {
+            if (held && s_held.Add(key))
+            {
+                s_down.Add(key);
+            }
+            else if (!held && s_held.Remove(key))
+            {
+                s_up.Add(key);
+            }
+        }
+
+        /// <summary>A one-frame press: GetKeyDown and GetKey on the next frame, GetKeyUp on the frame after.</summary>
+        public static void PressKey(KeyCode key)
+        {
+            SetKey(key, true);
+            s_releaseNextFrame.Add(key);
+        }
+
+        /// <summary>Adds a touch seen by the next frame only.</summary>
+        public static void AddTouch(Touch touch)
+        {
+            s_touches.Add(touch);
+        }
+
+        /// <summary>Called by the loop at the end of each frame: rolls the one-frame state.</summary>
+        internal static void EndFrame()
+        {
+            s_down.Clear();
+            s_up.Clear();
+            s_touches.Clear();
+            foreach (KeyCode key in s_releaseNextFrame)
+            {
+                SetKey(key, false);
+            }
+            s_releaseNextFrame.Clear();
+        }
+
+        internal static void Reset()
+        {
+            s_held.Clear();
+            s_down.Clear();
+            s_up.Clear();
+            s_releaseNextFrame.Clear();
+            s_touches.Clear();
+        }
+    }
+
+    public enum TouchPhase
+    {
+        Began = 0,
+        Moved = 1,
+        Stationary = 2,
+        Ended = 3,
+        Canceled = 4
+    }
+
+    public struct Touch
+    {
+        public int fingerId { get; set; }
+        public Vector2 position { get; set; }
+        public Vector2 deltaPosition { get; set; }
+        public TouchPhase phase { get; set; }
+        public int tapCount { get; set; }
+        public float deltaTime { get; set; }
+    }
+
+    public enum KeyCode
+    {
+        None = 0,
+        Backspace = 8,
+        Tab = 9,
+        Return = 13,
+        Pause = 19,
+        Escape = 27,
+        Space = 32,
+        Alpha0 = 48, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52,
+        Alpha5 = 53, Alpha6 = 54, Alpha7 = 55, Alpha8 = 56, Alpha9 = 57,
+        A = 97, B = 98, C = 99, D = 100, E = 101, F = 102, G = 103, H = 104, I = 105,
+        J = 106, K = 107, L = 108, M = 109, N = 110, O = 111, P = 112, Q = 113, R = 114,
+        S = 115, T = 116, U = 117, V = 118, W = 119, X = 120, Y = 121, Z = 122,
+        Delete = 127,
+        UpArrow = 273,
+        DownArrow = 274,
+        RightArrow = 275,
+        LeftArrow = 276,
+        F1 = 282, F2 = 283, F3 = 284, F4 = 285, F5 = 286, F6 = 287,
+        F7 = 288, F8 = 289, F9 = 290, F10 = 291, F11 = 292, F12 = 293,
+        RightShift = 303,
+        LeftShift = 304,
+        RightControl = 305,
+        LeftControl = 306,
+        RightAlt = 307,
+        LeftAlt = 308,
+        Mouse0 = 323,
+        Mouse1 = 324,
+        Mouse2 = 325
+    }
+}

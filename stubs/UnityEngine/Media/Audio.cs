@@ -1,0 +1,47 @@
+// Stand-in for UnityEngine's AudioClip and UnityEngine.Audio mixers: values are kept, no sound is played.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class AudioClip : Object
+    {
+        public float length { get; set; }
+        public int frequency { get; set; } = 44100;
+        public int channels { get; set; } = 2;
+
+        public int samples
+        {
+            get { return (int)(length * frequency); }
+        }
+    }
+}
+
+namespace UnityEngine.Audio
+{
+    public class AudioMixer : Object
+    {
+        readonly Dictionary<string, float> m_parameters = new Dictionary<string, float>();
+
+        public bool SetFloat(string name, float value)
+        {
+            m_parameters[name] = value;
+            return true;
+        }
+
+        // False when the parameter was never set.
+        public bool GetFloat(string name, out float value)
+        {
+            return m_parameters.TryGetValue(name, out value);
+        }
+
+        public bool ClearFloat(string name)
+        {
+            return m_parameters.Remove(name);
+        }
+    }
+
+    public class AudioMixerGroup : Object
+    {
+        public AudioMixer audioMixer { get; set; }
+    }
+}

@@ -1,0 +1,360 @@
+// Stand-in for UnityEngine's rendering assets and renderers (Mesh, Material, Shader, textures, Sprite, Font, TextAsset): values are kept, nothing is drawn.
+using System.Collections.Generic;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class Mesh : Object
+    {
+        Vector3[] m_vertices = new Vector3[0];
+
+        public Bounds bounds { get; set; }
+
+        // Setting the vertices recomputes the bounds, as Unity does.
+        public Vector3[] vertices
+        {
+            get { return m_vertices; }
+            set { m_vertices = value; RecalculateBounds(); }
+        }
+
+        public int vertexCount
+        {
+            get { return m_vertices.Length; }
+        }
+
+        public void RecalculateBounds()
+        {
+            if (m_vertices.Length == 0)
+            {
+                bounds = new Bounds(Vector3.zero, Vector3.zero);
+                return;
+            }
+            Vector3 min = m_vertices[0];
+            Vector3 max = m_vertices[0];
+            foreach (Vector3 v in m_vertices)
+            {
+                min = Vector3.Min(min, v);
+                max = Vector3.Max(max, v);
+            }
+            bounds = new Bounds((min + max) * 0.5f, max - min);
+        }
+    }
+
+    public class MeshFilter : Component
+    {
+        public Mesh sharedMesh { get; set; }
+
+        public Mesh mesh
+        {
+            get { return sharedMesh; }
+            set { sharedMesh = value; }
+        }
+    }
+
+    public enum ShadowCastingMode
+    {
+        Off,
+        On,
+        TwoSided,
+        ShadowsOnly
+    }
+
+    public class Renderer : Component
+    {
+        Material[] m_sharedMaterials = new Material[0];
+        bool m_instanced;
+
+        public bool enabled { get; set; } = true;
+        public bool receiveShadows { get; set; } = true;
+        public ShadowCastingMode shadowCastingMode { get; set; } = ShadowCastingMode.On;
+
+        public bool isVisible
+        {
+            get { return enabled && gameObject.activeInHierarchy; }
+        }
+
+        public Material sharedMaterial
+        {
+            get { return m_sharedMaterials.Length > 0 ? m_sharedMaterials[0] : null; }
+            set
+            {
+                if (m_sharedMaterials.Length == 0)
+                {
+                    m_sharedMaterials = new Material[1];
+                }
+                m_sharedMaterials[0] = value;
+                m_instanced = false;
+            }
+        }
+
+        public Material[] sharedMaterials
+        {
+            get { return (Material[])m_sharedMaterials.Clone(); }
+            set { m_sharedMaterials = (Material[])value.Clone(); m_instanced = false; }
+        }
+
+        // Like Unity, the first read copies the shared materials into instances owned by this renderer.
+        public Material[] materials
+        {
+            get
+            {
+                if (!m_instanced)
+                {
+                    for (int i = 0; i < m_sharedMaterials.Length; i++)
+                    {
+                        if (m_sharedMaterials[i] != null)
+                        {
+                            Material copy = new Material(m_sharedMaterials[i]);
+                            copy.name = m_sharedMaterials[i].name + " (Instance)";
+                            m_sharedMaterials[i] = copy;
+                        }
+                    }
+                    m_instanced = true;
+                }
+                return (Material[])m_sharedMaterials.Clone();
+            }
+            set { sharedMaterials = value; }
+        }
+
+        public Material material
+        {
+            get
+            {
+                if (m_sharedMaterials.Length == 0)
+                {
+                    sharedMaterial = new Material(Shader.Find("Standard"));
+                }
+                return materials[0];
+            }
+            set { sharedMaterial = value; }
+        }
+
+        // The mesh's bounds in world space, or a point at the object when there is no mesh.
+        public Bounds bounds
+        {
+            get
+            {
+                MeshFilter filter = GetComponent<MeshFilter>();
+                if (filter == null || filter.sharedMesh == null)
+                {
+                    return new Bounds(transform.position, Vector3.zero);
+                }
+                Bounds local = filter.sharedMesh.bounds;
+                Bounds world = new Bounds(transform.TransformPoint(local.min), Vector3.zero);
+                for (int i = 1; i < 8; i++)
+                {
+                    Vector3 corner = new Vector3((i & 1) == 0 ? local.min.x : local.max.x, (i & 2) == 0 ? local.min.y : local.max.y, (i & 4) == 0 ? local.min.z : local.max.z);
+                    world.Encapsulate(transform.TransformPoint(corner));
+                }
+                return world;
+            }
+        }
+    }
+
+    public class MeshRenderer : Renderer
+    {
+    }
+
+    public class Shader : Object
+    {
+        static readonly Dictionary<string, Shader> s_shaders = new Dictionary<string, Shader>();
+        static readonly Dictionary<string, int> s_propertyIds = new Dictionary<string, int>();
+
+        public static Shader Find(string name)
+        {
+            if (!s_shaders.TryGetValue(name, out Shader shader))
+            {
+                shader = new Shader();
+                shader.name = name;
+                s_shaders[name] = shader;
+            }
+            return shader;
+        }
+
+        public static int PropertyToID(string name)
+        {
+            if (!s_propertyIds.TryGetValue(name, out int id))
+            {
+                id = s_propertyIds.Count + 1;
+                s_propertyIds[name] = id;
+            }
+            return id;
+        }
+    }
+
+    // Property values are kept by name; nothing is rendered.
+    public class Material : Object
+    {
+        Dictionary<string, object> m_properties = new Dictionary<string, object>();
+        HashSet<string> m_keywords = new HashSet<string>();
+
+        public Shader shader { get; set; }
+        public int renderQueue { get; set; } = -1;
+
+        public Material()
+        {
+        }
+
+        public Material(Shader shader)
+        {
+            this.shader = shader;
+        }
+
+        public Material(Material source)
+        {
+            shader = source.shader;
+            name = source.name;
+            renderQueue = source.renderQueue;
+            m_properties = new Dictionary<string, object>(source.m_properties);
+            m_keywords = new HashSet<string>(source.m_keywords);
+        }
+
+        public Color color
+        {
+            get { return GetColor("_Color"); }
+            set { SetColor("_Color", value); }
+        }
+
+        public Texture mainTexture
+        {
+            get { return GetTexture("_MainTex"); }
+            set { SetTexture("_MainTex", value); }
+        }
+
+        T Get<T>(string name)
+        {
+            return m_properties.TryGetValue(name, out object value) && value is T typed ? typed : default(T);
+        }
+
+        public bool HasProperty(string name)
+        {
+            return m_properties.ContainsKey(name);
+        }
+
+        public void SetColor(string name, Color value)
+        {
+            m_properties[name] = value;
+        }
+
+        public Color GetColor(string name)
+        {
+            return m_properties.TryGetValue(name, out object value) && value is Color c ? c : new Color(1f, 1f, 1f, 1f);
+        }
+
+        public void SetFloat(string name, float value)
+        {
+            m_properties[name] = value;
+        }
+
+        public float GetFloat(string name)
+        {
+            return Get<float>(name);
+        }
+
+        public void SetTexture(string name, Texture value)
+        {
+            m_properties[name] = value;
+        }
+
+        public Texture GetTexture(string name)
+        {
+            return Get<Texture>(name);
+        }
+
+        public void EnableKeyword(string keyword)
+        {
+            m_keywords.Add(keyword);
+        }
+
+        public void DisableKeyword(string keyword)
+        {
+            m_keywords.Remove(keyword);
+        }
+
+        public bool IsKeywordEnabled(string keyword)
+        {
+            return m_keywords.Contains(keyword);
+        }
+    }
+
+    public class Texture : Object
+    {
+        public int width { get; set; }
+        public int height { get; set; }
+    }
+
+    public class Texture2D : Texture
+    {
+        public Texture2D()
+        {
+        }
+
+        public Texture2D(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+        }
+    }
+
+    public class RenderTexture : Texture
+    {
+        public int depth { get; set; }
+
+        public RenderTexture()
+        {
+        }
+
+        public RenderTexture(int width, int height, int depth)
+        {
+            this.width = width;
+            this.height = height;
+            this.depth = depth;
+        }
+    }
+
+    public class Sprite : Object
+    {
+        public Texture2D texture { get; set; }
+        public Rect rect { get; set; }
+        public Vector2 pivot { get; set; }
+        public float pixelsPerUnit { get; set; } = 100f;
+
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
+        {
+            // pivot is given as a fraction of the rect and kept in pixels, as Unity reports it.
+            return new Sprite { texture = texture, rect = rect, pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height), pixelsPerUnit = pixelsPerUnit };
+        }
+    }
+
+    public class Font : Object
+    {
+        public int fontSize { get; set; }
+    }
+
+    public class TextAsset : Object
+    {
+        string m_text = "";
+        byte[] m_bytes;
+
+        public TextAsset()
+        {
+        }
+
+        public TextAsset(string text)
+        {
+            m_text = text;
+        }
+
+        public string text
+        {
+            get { return m_bytes != null ? Encoding.UTF8.GetString(m_bytes) : m_text; }
+            set { m_text = value; m_bytes = null; }
+        }
+
+        public byte[] bytes
+        {
+            get { return m_bytes ?? Encoding.UTF8.GetBytes(m_text); }
+            set { m_bytes = value; }
+        }
+    }
+}

@@ -1,0 +1,315 @@
+// Stand-in for UnityEngine.Physics: fixed-step integration, overlap events (triggers, collisions) and raycasts.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public struct RaycastHit
+    {
+        public Vector3 point;
+        public Vector3 normal;
+        public float distance;
+        public Collider collider;
+
+        public Rigidbody rigidbody
+        {
+            get { return collider != null ? collider.attachedRigidbody : null; }
+        }
+
+        public Transform transform
+        {
+            get
+            {
+                Rigidbody body = rigidbody;
+                return body != null ? body.transform : (collider != null ? collider.transform : null);
+            }
+        }
+    }
+
+    public struct ContactPoint
+    {
+        public Vector3 point;
+        public Vector3 normal;
+        public Collider thisCollider;
+        public Collider otherCollider;
+        public float separation;
+    }
+
+    public class Collision
+    {
+        public Collider collider;
+        public Rigidbody rigidbody;
+        public Vector3 relativeVelocity;
+        public Vector3 impulse;
+        public ContactPoint[] contacts;
+
+        public GameObject gameObject
+        {
+            get { return collider.gameObject; }
+        }
+
+        public Transform transform
+        {
+            get { return rigidbody != null ? rigidbody.transform : collider.transform; }
+        }
+
+        public int contactCount
+        {
+            get { return contacts.Length; }
+        }
+
+        public ContactPoint GetContact(int index)
+        {
+            return contacts[index];
+        }
+    }
+
+    public static class Physics
+    {
+        public const int IgnoreRaycastLayer = 1 << 2;
+        public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
+        public const int AllLayers = ~0;
+
+        public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
+        public static bool queriesHitTriggers = true;
+
+        // Pairs touching after the last step, with whether the pair was a trigger pair.
+        static Dictionary<(Collider, Collider), bool> s_touching = new Dictionary<(Collider, Collider), bool>();
+
+        // Layer pairs that neither collide nor trigger (Unity's layer collision matrix, all on by default).
+        static readonly bool[,] s_ignoredLayers = new bool[32, 32];
+
+        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+        {
+            s_ignoredLayers[layer1, layer2] = s_ignoredLayers[layer2, layer1] = ignore;
+        }
+
+        public static bool GetIgnoreLayerCollision(int layer1, int layer2)
+        {
+            return s_ignoredLayers[layer1, layer2];
+        }
+
+        // Back to the starting state, for a clean start of the engine.
+        internal static void Reset()
+        {
+            gravity = new Vector3(0f, -9.81f, 0f);
+            queriesHitTriggers = true;
+            System.Array.Clear(s_ignoredLayers, 0, s_ignoredLayers.Length);
+            s_touching.Clear();
+        }
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+        {
+            hitInfo = default(RaycastHit);
+            bool found = false;
+            foreach (Collider collider in Object.FindObjectsOfType<Collider>())
+            {
+                if (collider.Active && (layerMask & (1 << collider.gameObject.layer)) != 0 && (queriesHitTriggers || !collider.isTrigger)
+                    && collider.Raycast(ray, out RaycastHit hit, maxDistance) && (!found || hit.distance < hitInfo.distance))
+                {
+                    hitInfo = hit;
+                    found = true;
+                }
+            }
+            return found;
+        }
+
+        public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+        {
+            return Raycast(ray, out RaycastHit hit, maxDistance, layerMask);
+        }
+
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+        {
+            return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
+        }
+
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+        {
+            return Raycast(new Ray(origin, direction), out RaycastHit hit, maxDistance, layerMask);
+        }
+
+        // Slab test of a ray against an axis-aligned box: entry parameter and the face normal there.
+        internal static bool RayBox(Vector3 origin, Vector3 direction, Vector3 min, Vector3 max, out float distance, out Vector3 normal)
+        {
+            float near = float.MinValue;
+            float far = float.MaxValue;
+            normal = Vector3.zero;
+            for (int axis = 0; axis < 3; axis++)
+            {
+                if (Mathf.Abs(direction[axis]) < 1e-9f)
+                {
+                    if (origin[axis] < min[axis] || origin[axis] > max[axis])
+                    {
+                        distance = 0f;
+                        return false;
+                    }
+                    continue;
+                }
+                float t1 = (min[axis] - origin[axis]) / direction[axis];
+                float t2 = (max[axis] - origin[axis]) / direction[axis];
+                if (t1 > t2)
+                {
+                    float swap = t1;
+                    t1 = t2;
+                    t2 = swap;
+                }
+                if (t1 > near)
+                {
+                    near = t1;
+                    normal = Vector3.zero;
+                    normal[axis] = direction[axis] > 0f ? -1f : 1f;
+                }
+                far = Mathf.Min(far, t2);
+            }
+            distance = near;
+            return near >= 0f && near <= far;
+        }
+
+        // One fixed step: integrate every active body, then send trigger and collision messages for
+        // pairs that touch, where at least one side has a rigidbody.
+        internal static void FixedStep(float dt)
+        {
+            foreach (Rigidbody body in Object.FindObjectsOfType<Rigidbody>())
+            {
+                if (body.gameObject.activeInHierarchy)
+                {
+                    body.Integrate(dt);
+                }
+            }
+
+            List<Collider> colliders = new List<Collider>();
+            List<Rigidbody> bodies = new List<Rigidbody>();
+            foreach (Collider collider in Object.FindObjectsOfType<Collider>())
+            {
+                if (collider.Active)
+                {
+                    colliders.Add(collider);
+                    bodies.Add(collider.attachedRigidbody);
+                }
+            }
+
+            var touching = new Dictionary<(Collider, Collider), bool>();
+            for (int i = 0; i < colliders.Count; i++)
+            {
+                for (int j = i + 1; j < colliders.Count; j++)
+                {
+                    Rigidbody a = bodies[i];
+                    Rigidbody b = bodies[j];
+                    if ((a == null && b == null) || a == b || s_ignoredLayers[colliders[i].gameObject.layer, colliders[j].gameObject.layer]
+                        || !Overlap(colliders[i], colliders[j]))
+                    {
+                        continue;
+                    }
+                    bool trigger = colliders[i].isTrigger || colliders[j].isTrigger;
+                    if (!trigger && (a == null || a.isKinematic) && (b == null || b.isKinematic))
+                    {
+                        continue;
+                    }
+                    touching[Key(colliders[i], colliders[j])] = trigger;
+                }
+            }
+
+            Dictionary<(Collider, Collider), bool> previous = s_touching;
+            s_touching = touching;
+            foreach (var pair in touching)
+            {
+                bool stays = previous.TryGetValue(pair.Key, out bool wasTrigger) && wasTrigger == pair.Value;
+                Notify(pair.Key.Item1, pair.Key.Item2, pair.Value, stays ? "Stay" : "Enter");
+            }
+            foreach (var pair in previous)
+            {
+                // Like Unity, a collider that was destroyed, disabled or deactivated gets no exit.
+                if (!touching.ContainsKey(pair.Key) && pair.Key.Item1.Active && pair.Key.Item2.Active)
+                {
+                    Notify(pair.Key.Item1, pair.Key.Item2, pair.Value, "Exit");
+                }
+            }
+        }
+
+        static (Collider, Collider) Key(Collider a, Collider b)
+        {
+            return a.GetInstanceID() < b.GetInstanceID() ? (a, b) : (b, a);
+        }
+
+        // Spheres are tested by distance to the other shape; other pairs by their world bounds.
+        static bool Overlap(Collider a, Collider b)
+        {
+            if (b is SphereCollider)
+            {
+                Collider swap = a;
+                a = b;
+                b = swap;
+            }
+            if (a is SphereCollider sphere)
+            {
+                Vector3 center = sphere.WorldCenter;
+                float r = sphere.WorldRadius;
+                if (b is SphereCollider other)
+                {
+                    r += other.WorldRadius;
+                    return (other.WorldCenter - center).sqrMagnitude <= r * r;
+                }
+                return (b.ClosestPoint(center) - center).sqrMagnitude <= r * r;
+            }
+            return a.bounds.Intersects(b.bounds);
+        }
+
+        static void Notify(Collider a, Collider b, bool trigger, string phase)
+        {
+            if (trigger)
+            {
+                SendToScripts(a, "OnTrigger" + phase, b);
+                SendToScripts(b, "OnTrigger" + phase, a);
+            }
+            else
+            {
+                SendToScripts(a, "OnCollision" + phase, MakeCollision(a, b));
+                SendToScripts(b, "OnCollision" + phase, MakeCollision(b, a));
+            }
+        }
+
+        static Collision MakeCollision(Collider self, Collider other)
+        {
+            Rigidbody selfBody = self.attachedRigidbody;
+            Rigidbody otherBody = other.attachedRigidbody;
+            Vector3 selfCenter = self.bounds.center;
+            Vector3 point = other.ClosestPoint(selfCenter);
+            ContactPoint contact = new ContactPoint
+            {
+                point = point,
+                normal = (selfCenter - point).normalized,
+                thisCollider = self,
+                otherCollider = other
+            };
+            return new Collision
+            {
+                collider = other,
+                rigidbody = otherBody,
+                relativeVelocity = (otherBody != null ? otherBody.velocity : Vector3.zero) - (selfBody != null ? selfBody.velocity : Vector3.zero),
+                contacts = new[] { contact }
+            };
+        }
+
+        // Every script on the collider's object, and on its rigidbody's object when that is another one.
+        static void SendToScripts(Collider collider, string message, object argument)
+        {
+            if (collider == null)
+            {
+                return;
+            }
+            GameObject own = collider.gameObject;
+            foreach (MonoBehaviour script in own.GetComponents<MonoBehaviour>())
+            {
+                Messages.Send(script, message, argument);
+            }
+            Rigidbody body = collider.attachedRigidbody;
+            if (body != null && body.gameObject != own)
+            {
+                foreach (MonoBehaviour script in body.gameObject.GetComponents<MonoBehaviour>())
+                {
+                    Messages.Send(script, message, argument);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Gives each test what a fresh start of the game has: an empty PlayerPrefs folder, an empty engine
+/// and the game's static events and singletons cleared.
+/// </summary>
+public static class Harness
+{
+	public static void Fresh()
+	{
+		string folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+		Environment.SetEnvironmentVariable("UNITY_DATA_DIR", folder);
+		Environment.SetEnvironmentVariable("UNITY_SCENES_DIR", Path.Combine(AppContext.BaseDirectory, "data"));
+		EngineLoop.Reset();
+
+		foreach (Type type in typeof(GameController).Assembly.GetTypes())
+		{
+			if (type.ContainsGenericParameters)
+			{
+				continue;
+			}
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				bool state = typeof(Delegate).IsAssignableFrom(field.FieldType) || typeof(UnityEngine.Object).IsAssignableFrom(field.FieldType);
+				if (state && !field.IsLiteral && !field.IsInitOnly)
+				{
+					field.SetValue(null, null);
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Runs the frames of the given time at 60 frames a second.
+	/// </summary>
+	public static void Run(float seconds)
+	{
+		Program.Frames(seconds);
+	}
+
+	/// <summary>
+	/// Raises Level.OnLevelEnd as a level does when it ends, with the time left given.
+	/// </summary>
+	public static void EndLevel(LevelData data, float timeLeft)
+	{
+		GameObject holder = new GameObject("Level");
+		holder.SetActive(false);
+		Level level = holder.AddComponent<Level>();
+		Set(level, "m_levelData", data);
+		Set(level, "m_timeLeft", timeLeft);
+		FieldInfo onLevelEnd = typeof(Level).GetField("OnLevelEnd", BindingFlags.Static | BindingFlags.NonPublic);
+		((Level.LevelEvent)onLevelEnd.GetValue(null))(level);
+	}
+
+	public static void Set(object target, string field, object value)
+	{
+		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+	}
+}

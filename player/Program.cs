@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -26,12 +27,45 @@ public static class Program
 	}
 
 	/// <summary>
-	/// Creates what the boot scene holds: the object with GameController.
+	/// Creates what the boot scene holds: the object with GameController, the loading canvas and the
+	/// audio objects.
 	/// </summary>
 	public static GameController Boot()
 	{
 		GameObject boot = new GameObject("GameController");
-		return boot.AddComponent<GameController>();
+		GameController controller = boot.AddComponent<GameController>();
+
+		CreateLoadingCanvas();
+		SRResources.Prefabs.Audio.MasterAudio.Instantiate();
+		SRResources.Prefabs.Audio.PlaylistController.Instantiate();
+		return controller;
+	}
+
+	/// <summary>
+	/// The loading canvas: one indicator Image per load phase, lit as the phases pass, and hidden by
+	/// Loading once the game is loaded.
+	/// </summary>
+	private static void CreateLoadingCanvas()
+	{
+		GameObject canvas = new GameObject("Loading");
+		canvas.AddComponent<RectTransform>();
+		Canvas loadingCanvas = canvas.AddComponent<Canvas>();
+		Image[] indicators = new Image[6];
+		for (int i = 0; i < indicators.Length; i++)
+		{
+			GameObject indicator = new GameObject("Indicator" + (i + 1));
+			indicator.AddComponent<RectTransform>().SetParent(canvas.transform, false);
+			indicators[i] = indicator.AddComponent<Image>();
+		}
+
+		Loading loading = canvas.AddComponent<Loading>();
+		SetField(loading, "m_loadingIndicators", indicators);
+		SetField(loading, "m_countainingCanvas", loadingCanvas);
+	}
+
+	private static void SetField(object target, string name, object value)
+	{
+		target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
 	}
 
 	/// <summary>

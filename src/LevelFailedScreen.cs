@@ -24,6 +24,7 @@ public class LevelFailedScreen : GameScreen
 	protected void Awake()
 	{
 		m_transition = new LevelFailedScreenTransition(m_mainMenuButton, m_noAdsButton, m_restartButton, m_textRoot, m_backgroundImage);
+		m_noAdsButton.GetComponent<Button>().onClick.AddListener(() => GameController.Instance.PurchaseNoAds());
 	}
 
 	protected void Start()

@@ -18,6 +18,7 @@ public static class Harness
 		Environment.SetEnvironmentVariable("UNITY_DATA_DIR", folder);
 		Environment.SetEnvironmentVariable("UNITY_SCENES_DIR", Path.Combine(AppContext.BaseDirectory, "data"));
 		EngineLoop.Reset();
+		HardwareBackButton.s_listeners.Clear();
 
 		foreach (Type type in typeof(GameController).Assembly.GetTypes())
 		{

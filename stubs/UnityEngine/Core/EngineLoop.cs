@@ -79,6 +79,7 @@ namespace UnityEngine
             SceneManager.ClearState();
             Time.Reset();
             PlayerPrefs.Reload();
+            Input.Reset();
             s_frame = 0;
             s_fixedAccumulator = 0;
             QuitRequested = false;

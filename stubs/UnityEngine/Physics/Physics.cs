@@ -213,6 +213,11 @@ namespace UnityEngine
             s_touching = touching;
             foreach (var pair in touching)
             {
+                // A collider deactivated or destroyed by an earlier message of this step gets no more.
+                if (!pair.Key.Item1.Active || !pair.Key.Item2.Active)
+                {
+                    continue;
+                }
                 bool stays = previous.TryGetValue(pair.Key, out bool wasTrigger) && wasTrigger == pair.Value;
                 Notify(pair.Key.Item1, pair.Key.Item2, pair.Value, stays ? "Stay" : "Enter");
             }

@@ -15,13 +15,18 @@ public static class Program
 
 	public static int Main(string[] args)
 	{
-		// An optional first argument names the folder that holds level scenes.
-		if (args.Length > 0)
+		// "--srdebug" ticks the boot object's m_srDebugActive, as the boot scene may; another argument
+		// names the folder that holds level scenes.
+		bool srDebugActive = Array.IndexOf(args, "--srdebug") >= 0;
+		foreach (string arg in args)
 		{
-			Environment.SetEnvironmentVariable("UNITY_SCENES_DIR", Path.GetFullPath(args[0]));
+			if (arg != "--srdebug")
+			{
+				Environment.SetEnvironmentVariable("UNITY_SCENES_DIR", Path.GetFullPath(arg));
+			}
 		}
 
-		Boot();
+		Boot().m_srDebugActive = srDebugActive;
 		Run(Console.In, Console.Out);
 		return 0;
 	}
@@ -108,6 +113,10 @@ public static class Program
 					touch.tapCount = 1;
 					Input.AddTouch(touch);
 					break;
+				case "option":
+					// option <Name> [value]: reads or sets a debug option through the options panel.
+					output.WriteLine(!SRDebug.IsInitialized ? "options panel not reachable" : words.Length > 2 ? SROptionsConsole.Set(SROptions.Current, words[1], words[2]).ToString() : SROptionsConsole.Get(SROptions.Current, words[1]));
+					continue;
 				case "screen":
 					output.Write(ScreenText.Describe());
 					continue;

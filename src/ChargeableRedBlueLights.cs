@@ -64,7 +64,7 @@ public class ChargeableRedBlueLights : UnityEngine.MonoBehaviour, IChargeable
 
     private void RefreshLights(float charge)
     {
-        // Type A shows blue, every other type shows red, read again each frame so a type change
+        // Blue shows blue, every other type shows red, read again each frame so a type change
         // shows at once.
         UnityEngine.Material onMaterial = m_interactiveElement.ElementType == InteractiveElement.InteractiveElementType.Blue ? m_onBlueMaterial : m_onRedMaterial;
 

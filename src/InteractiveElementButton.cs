@@ -50,7 +50,7 @@ public class InteractiveElementButton : MonoBehaviour
     /// </summary>
     protected void Update()
     {
-        // Keyboard mapping is crossed: the Left element answers the right arrow key and every
+        // Keyboard mapping is crossed: the Blue element answers the right arrow key and every
         // other type the left arrow key.
         KeyCode key = m_elementType == InteractiveElement.InteractiveElementType.Blue ? KeyCode.RightArrow : KeyCode.LeftArrow;
         if (Input.GetKeyDown(key))

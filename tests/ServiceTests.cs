@@ -96,6 +96,7 @@ public class ServiceTests : IDisposable
 	public void GameServicesSignInSubmitAndShowAchievements()
 	{
 		SROptions.Current.SkipSplashScreens = true;
+		SignOut();
 		GameController game = Boot();
 		Assert.True(Social.localUser.authenticated);
 		int shown = Social.achievementsUIShown;
@@ -386,11 +387,10 @@ public class ServiceTests : IDisposable
 	{
 		SROptions.Current.SkipSplashScreens = true;
 		GameController game = Boot(true);
-		GoldLevelUnlockAnimation[] golds = game.UIController.GetComponentsInChildren<GoldLevelUnlockAnimation>(true);
-		Assert.DoesNotContain(golds, gold => gold.gameObject.activeSelf);
+		Assert.DoesNotContain("\"Gold Run 1\"", ScreenText.Describe());
 		SROptions.Current.LockedLevelsCanBeAccessed = true;
 		Harness.Run(2);
-		Assert.All(golds, gold => Assert.True(gold.gameObject.activeSelf));
+		Assert.Contains("\"Gold Run 1\"", ScreenText.Describe());
 
 		Harness.EndLevel(game.GameData.Areas[0].Levels[0], 30f);
 		game.GameData.TutorialData.CompleteTutorial();

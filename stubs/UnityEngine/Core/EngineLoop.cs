@@ -194,7 +194,7 @@ namespace UnityEngine
             while (true)
             {
                 MonoBehaviour ready = s_pendingStarts.Find(b => b.m_destroyed || b.isActiveAndEnabled);
-                if (ready == null)
+                if (ReferenceEquals(ready, null))
                 {
                     return;
                 }

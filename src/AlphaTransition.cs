@@ -1,4 +1,3 @@
-using System;
 using DG.Tweening;
 using DG.Tweening.Core;
 using UnityEngine;
@@ -9,13 +8,10 @@ using UnityEngine.UI;
 /// transition is made; the "out" alpha is offset from it by outAlphaOffset (-1 fades an opaque
 /// element out completely), kept within 0 to 1.
 /// </summary>
-public class AlphaTransition
+public class AlphaTransition : Transition<float>
 {
 	private DOGetter<float> m_getAlpha;
 	private DOSetter<float> m_setAlpha;
-	private float m_inAlpha;
-	private float m_outAlpha;
-	private Tweener m_tween;
 
 	public AlphaTransition(Graphic target, float outAlphaOffset)
 		: this(() => target.color.a, alpha => target.SetAlpha(alpha), outAlphaOffset)
@@ -31,51 +27,16 @@ public class AlphaTransition
 	{
 		m_getAlpha = getAlpha;
 		m_setAlpha = setAlpha;
-		m_inAlpha = getAlpha();
-		m_outAlpha = Mathf.Clamp01(m_inAlpha + outAlphaOffset);
+		Init(getAlpha(), Mathf.Clamp01(getAlpha() + outAlphaOffset));
 	}
 
-	public void SetIn()
+	protected override void Apply(float alpha)
 	{
-		KillTween();
-		m_setAlpha(m_inAlpha);
+		m_setAlpha(alpha);
 	}
 
-	public void SetOut()
+	protected override Tweener Tween(float alpha, float duration)
 	{
-		KillTween();
-		m_setAlpha(m_outAlpha);
-	}
-
-	public void MoveIn(float duration, float delay, Action onComplete = null, Ease ease = Ease.Linear)
-	{
-		FadeTo(m_inAlpha, duration, delay, onComplete, ease);
-	}
-
-	public void MoveOut(float duration, float delay = 0f, Action onComplete = null)
-	{
-		FadeTo(m_outAlpha, duration, delay, onComplete, Ease.Linear);
-	}
-
-	private void FadeTo(float alpha, float duration, float delay, Action onComplete, Ease ease)
-	{
-		KillTween();
-		m_tween = DOTween.To(m_getAlpha, m_setAlpha, alpha, duration).SetDelay(delay).SetEase(ease).OnComplete(() =>
-		{
-			m_tween = null;
-			if (onComplete != null)
-			{
-				onComplete();
-			}
-		});
-	}
-
-	private void KillTween()
-	{
-		if (m_tween != null)
-		{
-			m_tween.Kill();
-			m_tween = null;
-		}
+		return DOTween.To(m_getAlpha, m_setAlpha, alpha, duration);
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using DG.Tweening;
 using UnityEngine;
 
@@ -7,61 +6,23 @@ using UnityEngine;
 /// laid out when the transition is made; the "out" position is offset from it by (outOffsetX,
 /// outOffsetY).
 /// </summary>
-public class MoveTransition
+public class MoveTransition : Transition<Vector2>
 {
 	private RectTransform m_transform;
-	private Vector2 m_inPosition;
-	private Vector2 m_outPosition;
-	private Tweener m_tween;
 
 	public MoveTransition(Component target, float outOffsetX, float outOffsetY)
 	{
 		m_transform = target.GetComponent<RectTransform>();
-		m_inPosition = m_transform.anchoredPosition;
-		m_outPosition = m_inPosition + new Vector2(outOffsetX, outOffsetY);
+		Init(m_transform.anchoredPosition, m_transform.anchoredPosition + new Vector2(outOffsetX, outOffsetY));
 	}
 
-	public void SetIn()
+	protected override void Apply(Vector2 position)
 	{
-		KillTween();
-		m_transform.anchoredPosition = m_inPosition;
+		m_transform.anchoredPosition = position;
 	}
 
-	public void SetOut()
+	protected override Tweener Tween(Vector2 position, float duration)
 	{
-		KillTween();
-		m_transform.anchoredPosition = m_outPosition;
-	}
-
-	public void MoveIn(float duration, float delay, Action onComplete = null, Ease ease = Ease.Linear)
-	{
-		MoveTo(m_inPosition, duration, delay, onComplete, ease);
-	}
-
-	public void MoveOut(float duration, float delay = 0f, Action onComplete = null)
-	{
-		MoveTo(m_outPosition, duration, delay, onComplete, Ease.Linear);
-	}
-
-	private void MoveTo(Vector2 position, float duration, float delay, Action onComplete, Ease ease)
-	{
-		KillTween();
-		m_tween = m_transform.DOAnchorPos(position, duration).SetDelay(delay).SetEase(ease).OnComplete(() =>
-		{
-			m_tween = null;
-			if (onComplete != null)
-			{
-				onComplete();
-			}
-		});
-	}
-
-	private void KillTween()
-	{
-		if (m_tween != null)
-		{
-			m_tween.Kill();
-			m_tween = null;
-		}
+		return m_transform.DOAnchorPos(position, duration);
 	}
 }

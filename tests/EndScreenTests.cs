@@ -29,8 +29,6 @@ public class EndScreenTests
 		{
 			PlayerPrefs.SetInt("00_0" + level, 5000);
 		}
-		HardwareBackButton.s_listeners.Clear();
-		typeof(PauseScreen).GetField("s_paused", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
 		s_game = Program.Boot();
 		Harness.Run(5f);
 		Assert.True(ScreenText.PointerUp("LevelSelect/Content/Zoom/Pages/Area/Level1"));
@@ -50,7 +48,8 @@ public class EndScreenTests
 	}
 
 	/// <summary>
-	/// Runs the level until it ends and the end screen is in; to fail, its time is nearly used up first.
+	/// Runs the level until it ends and the end screen is in: to complete, Blue (the right arrow) is
+	/// held so the fan carries the balls into the goal; to fail, its time is nearly used up first.
 	/// </summary>
 	private static void EndLevel(bool fail)
 	{
@@ -58,10 +57,12 @@ public class EndScreenTests
 		{
 			Harness.Set(Level, "m_timeLeft", 0.1f);
 		}
+		Input.SetKey(KeyCode.RightArrow, !fail);
 		for (int i = 0; i < 240 && Level.Running; i++)
 		{
 			Harness.Run(0.25f);
 		}
+		Input.SetKey(KeyCode.RightArrow, false);
 		Assert.False(Level.Running);
 		Harness.Run(2.5f);
 	}

@@ -18,7 +18,6 @@ public static class Harness
 		Environment.SetEnvironmentVariable("UNITY_DATA_DIR", folder);
 		Environment.SetEnvironmentVariable("UNITY_SCENES_DIR", Path.Combine(AppContext.BaseDirectory, "data"));
 		EngineLoop.Reset();
-		HardwareBackButton.s_listeners.Clear();
 
 		foreach (Type type in typeof(GameController).Assembly.GetTypes())
 		{
@@ -35,6 +34,20 @@ public static class Harness
 				}
 			}
 		}
+		HardwareBackButton.s_listeners.Clear();
+		typeof(PauseScreen).GetField("s_paused", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+		typeof(SROptions).GetField("OnLockedLevelsCanBeAccessed", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(SROptions.Current, null);
+		SROptions.Current.LockedLevelsCanBeAccessed = false;
+
+		// The stand-ins of the outside services keep their state for the process.
+		DarkTonic.MasterAudio.MasterAudio.PlayedSounds.Clear();
+		Heyzap.HeyzapAds.HideShownAd();
+		AndroidInAppPurchaseManager.Client.Inventory.Purchases.Clear();
+		SPFacebook.Instance.Logout();
+		SPFacebook.FriendsScores.Clear();
+		UnityEngine.Apple.ReplayKit.ReplayKit.APIAvailable = false;
+		I2.Loc.LocalizationManager.CurrentLanguage = "English";
+		Environment.SetEnvironmentVariable("UNITY_WWW_HOST", null);
 	}
 
 	/// <summary>

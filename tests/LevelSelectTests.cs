@@ -19,9 +19,6 @@ public class LevelSelectTests
 	public LevelSelectTests()
 	{
 		Harness.Fresh();
-		// The back button's listeners are a static list that outlives the previous boot.
-		HardwareBackButton.s_listeners.Clear();
-		MasterAudio.PlayedSounds.Clear();
 	}
 
 	private static void Boot()

@@ -6,8 +6,9 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Playing the sample level (tests/data/Scenes/A_01.json: an emitter of 2 balls a second above a
-/// goal for 5 balls with 5 lights, a Blue fan and a Red flipper) from its intro, as the program does.
+/// Playing the sample level (tests/data/Scenes/A_01.json: an emitter of 2 balls a second dropping
+/// them through the stream of a Blue fan that, while held, blows them sideways into a goal for 5
+/// balls with 5 lights; unheld they fall past; and a Red flipper) from its intro, as the program does.
 /// </summary>
 public class PlayTests
 {
@@ -33,13 +34,15 @@ public class PlayTests
 	}
 
 	/// <summary>
-	/// Starts the level and runs until gameplay has just started.
+	/// Starts the level and runs until gameplay has just started; then holds Blue (the right arrow)
+	/// if asked, so the fan carries the balls into the goal.
 	/// </summary>
-	internal static Level Play()
+	internal static Level Play(bool holdBlue = false)
 	{
 		GameController game = StartLevel();
 		Harness.Run(4.1f);
 		Assert.True(game.CurrentLevel.Running);
+		Input.SetKey(KeyCode.RightArrow, holdBlue);
 		return game.CurrentLevel;
 	}
 
@@ -91,9 +94,9 @@ public class PlayTests
 	[Fact]
 	public void EachBallEnteringTheGoalIsCountedAndLightsOneLight()
 	{
-		Level level = Play();
+		Level level = Play(holdBlue: true);
 		Assert.Equal(0, LightsOn());
-		Harness.Run(2.3f);
+		Harness.Run(2.7f);
 		Assert.Equal(new[] { "BallInGoal" }, MasterAudio.PlayedSounds.Where(sound => sound == "BallInGoal"));
 		Assert.Equal(4, level.BallsToGo());
 		Assert.Equal(1, LightsOn());
@@ -102,7 +105,7 @@ public class PlayTests
 	[Fact]
 	public void FillingEveryGoalEndsTheLevelCompleteWithTimeLeft()
 	{
-		Level level = Play();
+		Level level = Play(holdBlue: true);
 		Harness.Run(8f);
 		Assert.False(level.Running);
 		Assert.True(level.SuccessfullyCompleted);
@@ -114,7 +117,10 @@ public class PlayTests
 	[Fact]
 	public void RunningOutOfTimeEndsTheLevelFailed()
 	{
+		// Without Blue held the balls fall past the goal.
 		Level level = Play();
+		Harness.Run(5f);
+		Assert.Equal(5, level.BallsToGo());
 		Harness.Set(level, "m_timeLeft", 1f);
 		Harness.Run(1.1f);
 		Assert.False(level.Running);
@@ -126,7 +132,7 @@ public class PlayTests
 	[Fact]
 	public void TheLastBallHeadingIntoTheGoalSlowsTimeUntilTheLevelEnds()
 	{
-		Level level = Play();
+		Level level = Play(holdBlue: true);
 		while (Time.timeScale == 1f && level.Running)
 		{
 			Harness.Run(0.02f);

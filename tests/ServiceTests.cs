@@ -14,28 +14,13 @@ using Xunit;
 /// The game's services over their stand-ins: ads, the no-ads purchase, game services, the Facebook
 /// leaderboard, recording, broadcasting, country detection, language and the debug options.
 /// </summary>
-public class ServiceTests : IDisposable
+public class ServiceTests
 {
 	private const string NO_ADS = "com.alvivik.alvivik.ads";
 
 	public ServiceTests()
 	{
 		Harness.Fresh();
-		// The options object lives as long as the process; handlers of earlier games are dropped.
-		typeof(SROptions).GetField("OnLockedLevelsCanBeAccessed", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(SROptions.Current, null);
-	}
-
-	// The vendors' stand-ins keep their state for the process: each test leaves them as it found them.
-	public void Dispose()
-	{
-		Heyzap.HeyzapAds.HideShownAd();
-		AndroidInAppPurchaseManager.Client.Inventory.Purchases.Clear();
-		SPFacebook.Instance.Logout();
-		SPFacebook.FriendsScores.Clear();
-		ReplayKit.APIAvailable = false;
-		LocalizationManager.CurrentLanguage = "English";
-		SROptions.Current.LockedLevelsCanBeAccessed = false;
-		Environment.SetEnvironmentVariable("UNITY_WWW_HOST", null);
 	}
 
 	private static GameController Boot(bool debug = false)
@@ -55,10 +40,24 @@ public class ServiceTests : IDisposable
 		Assert.False(game.AdsController.AdIsVisible);
 		game.TryShowAd();
 		Assert.True(game.AdsController.AdIsVisible);
+		Assert.True(Heyzap.HZInterstitialAd.IsAvailable());
 
 		Input.PressKey(KeyCode.Escape);
 		Harness.Run(0.1f);
 		Assert.False(game.AdsController.AdIsVisible);
+
+		// With no video fetched, the third try shows the interstitial.
+		Heyzap.HZVideoAd.Show();
+		Heyzap.HeyzapAds.HideShownAd();
+		for (int i = 0; i < 3; i++)
+		{
+			game.TryShowAd();
+		}
+		Assert.True(game.AdsController.AdIsVisible);
+		Assert.False(Heyzap.HZVideoAd.IsAvailable());
+		Input.PressKey(KeyCode.Escape);
+		Harness.Run(0.1f);
+		Assert.True(Heyzap.HZInterstitialAd.IsAvailable());
 
 		// Bought no-ads: no ad any more.
 		AndroidInAppPurchaseManager.Client.TestMarkPurchased(NO_ADS);
@@ -87,8 +86,10 @@ public class ServiceTests : IDisposable
 		Assert.False(game.CanShowAds());
 		Assert.Equal(1, PlayerPrefs.GetInt(NO_ADS + "_PURCHASED"));
 
-		// A new install learns it from the store's product list at start.
+		// A new install learns it from the store's product list at start: the store keeps the purchase.
+		GooglePurchaseTemplate[] bought = AndroidInAppPurchaseManager.Client.Inventory.Purchases.ToArray();
 		Harness.Fresh();
+		AndroidInAppPurchaseManager.Client.Inventory.Purchases.AddRange(bought);
 		Assert.False(Boot().CanShowAds());
 	}
 

@@ -53,18 +53,6 @@ namespace I2.Loc
             }
         }
 
-        public static bool HasLanguage(string language)
-        {
-            EnsureLoaded();
-            return s_names.Contains(language);
-        }
-
-        public static List<string> GetAllLanguages()
-        {
-            EnsureLoaded();
-            return new List<string>(s_names);
-        }
-
         // The term's text in the current language; null for a term the source does not hold.
         public static string GetTermTranslation(string term)
         {

@@ -7,8 +7,7 @@ namespace FxProNS
 	{
 		Fastest,
 		Fast,
-		Normal,
-		High
+		Normal
 	}
 }
 

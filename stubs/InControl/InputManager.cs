@@ -25,7 +25,6 @@ namespace InControl
         public bool IsPressed { get { return m_value >= PressThreshold || m_value <= -PressThreshold; } }
         public bool HasChanged { get { return m_hasChanged; } }
         public bool WasPressed { get { return m_wasPressed; } }
-        public bool WasReleased { get { return m_wasReleased; } }
 
         public void SetValue(float value)
         {

@@ -10,7 +10,6 @@ namespace DarkTonic.MasterAudio
     public class GroupBus
     {
         public string busName;
-        public float volume = 1f;
         public AudioMixerGroup mixerChannel;
     }
 

@@ -15,9 +15,6 @@ namespace SRDebugger.Services
 {
     public interface IDebugService
     {
-        bool IsDebugPanelVisible { get; }
-        void ShowDebugPanel();
-        void HideDebugPanel();
     }
 }
 
@@ -25,18 +22,6 @@ public static class SRDebug
 {
     private sealed class DebugService : SRDebugger.Services.IDebugService
     {
-        public bool IsDebugPanelVisible { get; private set; }
-
-        // The options panel is SROptions.Current; the start's console reaches it through SROptionsConsole.
-        public void ShowDebugPanel()
-        {
-            IsDebugPanelVisible = true;
-        }
-
-        public void HideDebugPanel()
-        {
-            IsDebugPanelVisible = false;
-        }
     }
 
     private static SRDebugger.Services.IDebugService s_instance;

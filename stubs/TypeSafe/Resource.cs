@@ -6,7 +6,6 @@ namespace TypeSafe
     public interface IResource
     {
         string Name { get; }
-        string Path { get; }
         Type Type { get; }
         UnityEngine.Object Load();
         void Unload();

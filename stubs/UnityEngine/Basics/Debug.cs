@@ -5,8 +5,6 @@ namespace UnityEngine
 {
     public static class Debug
     {
-        public static bool isDebugBuild { get { return false; } }
-
         public static void Log(object message)
         {
             Write("", message);
@@ -17,82 +15,14 @@ namespace UnityEngine
             Write("", message);
         }
 
-        public static void LogFormat(string format, params object[] args)
-        {
-            Write("", string.Format(format, args));
-        }
-
         public static void LogWarning(object message)
         {
             Write("Warning: ", message);
         }
 
-        public static void LogWarning(object message, Object context)
-        {
-            Write("Warning: ", message);
-        }
-
-        public static void LogWarningFormat(string format, params object[] args)
-        {
-            Write("Warning: ", string.Format(format, args));
-        }
-
-        public static void LogError(object message)
-        {
-            Write("Error: ", message);
-        }
-
-        public static void LogError(object message, Object context)
-        {
-            Write("Error: ", message);
-        }
-
-        public static void LogErrorFormat(string format, params object[] args)
-        {
-            Write("Error: ", string.Format(format, args));
-        }
-
         public static void LogException(Exception exception)
         {
             Write("Exception: ", exception);
-        }
-
-        public static void LogException(Exception exception, Object context)
-        {
-            Write("Exception: ", exception);
-        }
-
-        /// <summary>A failed assertion is logged as an error; it does not throw.</summary>
-        public static void Assert(bool condition)
-        {
-            if (!condition)
-            {
-                Write("Error: ", "Assertion failed");
-            }
-        }
-
-        public static void Assert(bool condition, object message)
-        {
-            if (!condition)
-            {
-                Write("Error: Assertion failed: ", message);
-            }
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end)
-        {
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0f)
-        {
-        }
-
-        public static void DrawRay(Vector3 start, Vector3 direction)
-        {
-        }
-
-        public static void DrawRay(Vector3 start, Vector3 direction, Color color, float duration = 0f)
-        {
         }
 
         static void Write(string prefix, object message)
@@ -107,16 +37,5 @@ namespace UnityEngine.Assertions
     /// <summary>Unity's assertion helpers: a failed check is logged as an error.</summary>
     public static class Assert
     {
-        public static void IsTrue(bool condition, string message = null)
-        {
-            if (message == null)
-            {
-                Debug.Assert(condition);
-            }
-            else
-            {
-                Debug.Assert(condition, message);
-            }
-        }
     }
 }

@@ -20,23 +20,6 @@ namespace UnityEngine
             this.height = height;
         }
 
-        public Rect(Vector2 position, Vector2 size) : this(position.x, position.y, size.x, size.y)
-        {
-        }
-
-        public static Rect zero { get { return new Rect(0f, 0f, 0f, 0f); } }
-
-        public static Rect MinMaxRect(float xmin, float ymin, float xmax, float ymax)
-        {
-            return new Rect(xmin, ymin, xmax - xmin, ymax - ymin);
-        }
-
-        public Vector2 position
-        {
-            get { return new Vector2(x, y); }
-            set { x = value.x; y = value.y; }
-        }
-
         public Vector2 size
         {
             get { return new Vector2(width, height); }
@@ -81,16 +64,6 @@ namespace UnityEngine
         public bool Contains(Vector2 point)
         {
             return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-        }
-
-        public bool Contains(Vector3 point)
-        {
-            return Contains(new Vector2(point.x, point.y));
-        }
-
-        public bool Overlaps(Rect other)
-        {
-            return other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax;
         }
 
         public static bool operator ==(Rect lhs, Rect rhs)
@@ -167,95 +140,10 @@ namespace UnityEngine
             m_center = min + m_extents;
         }
 
-        public void Encapsulate(Vector3 point)
-        {
-            SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point));
-        }
-
-        public void Encapsulate(Bounds bounds)
-        {
-            Encapsulate(bounds.min);
-            Encapsulate(bounds.max);
-        }
-
-        public void Expand(float amount)
-        {
-            m_extents += new Vector3(amount, amount, amount) * 0.5f;
-        }
-
-        public void Expand(Vector3 amount)
-        {
-            m_extents += amount * 0.5f;
-        }
-
-        /// <summary>Inside or on the surface.</summary>
-        public bool Contains(Vector3 point)
-        {
-            Vector3 lo = min, hi = max;
-            return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
-        }
-
         public bool Intersects(Bounds bounds)
         {
             Vector3 lo = min, hi = max, otherLo = bounds.min, otherHi = bounds.max;
             return lo.x <= otherHi.x && hi.x >= otherLo.x && lo.y <= otherHi.y && hi.y >= otherLo.y && lo.z <= otherHi.z && hi.z >= otherLo.z;
-        }
-
-        /// <summary>The point of the box nearest to the given point (the point itself when inside).</summary>
-        public Vector3 ClosestPoint(Vector3 point)
-        {
-            return Vector3.Min(Vector3.Max(point, min), max);
-        }
-
-        public float SqrDistance(Vector3 point)
-        {
-            return (ClosestPoint(point) - point).sqrMagnitude;
-        }
-
-        public bool IntersectRay(Ray ray)
-        {
-            float distance;
-            return IntersectRay(ray, out distance);
-        }
-
-        /// <summary>Slab test; distance is where the ray enters the box (negative when it starts inside).</summary>
-        public bool IntersectRay(Ray ray, out float distance)
-        {
-            double enter = double.NegativeInfinity, exit = double.PositiveInfinity;
-            Vector3 lo = min, hi = max, origin = ray.origin, direction = ray.direction;
-            for (int axis = 0; axis < 3; axis++)
-            {
-                double o = origin[axis], d = direction[axis];
-                if (Math.Abs(d) < 1E-12)
-                {
-                    if (o < lo[axis] || o > hi[axis])
-                    {
-                        distance = 0f;
-                        return false;
-                    }
-                    continue;
-                }
-                double t1 = (lo[axis] - o) / d, t2 = (hi[axis] - o) / d;
-                enter = Math.Max(enter, Math.Min(t1, t2));
-                exit = Math.Min(exit, Math.Max(t1, t2));
-            }
-            if (exit < 0 || enter > exit)
-            {
-                distance = 0f;
-                return false;
-            }
-            distance = (float)enter;
-            return true;
-        }
-
-        public static bool operator ==(Bounds lhs, Bounds rhs)
-        {
-            return lhs.center == rhs.center && lhs.extents == rhs.extents;
-        }
-
-        public static bool operator !=(Bounds lhs, Bounds rhs)
-        {
-            return !(lhs == rhs);
         }
 
         public override bool Equals(object other)
@@ -296,11 +184,6 @@ namespace UnityEngine
         {
             get { return m_direction; }
             set { m_direction = value.normalized; }
-        }
-
-        public Vector3 GetPoint(float distance)
-        {
-            return m_origin + m_direction * distance;
         }
 
         public override string ToString()

@@ -31,15 +31,6 @@ namespace UnityEngine
 
         public static float unscaledTime { get { return (float)s_unscaledTime; } }
 
-        /// <summary>Simulated: the unscaled time the loop has run, so runs and tests are repeatable.</summary>
-        public static float realtimeSinceStartup { get { return (float)s_unscaledTime; } }
-
-        public static float timeSinceLevelLoad { get { return (float)((s_inFixedTimeStep ? s_fixedTime : s_time) - s_levelLoadTime); } }
-
-        public static float fixedTime { get { return (float)s_fixedTime; } }
-
-        public static int frameCount { get { return s_frameCount; } }
-
         /// <summary>
         /// Set by the loop around each fixed step: true before it (advances fixedTime by
         /// fixedDeltaTime), false after it.

@@ -22,11 +22,6 @@ namespace UnityEngine
     public class WaitForSecondsRealtime : YieldInstruction
     {
         internal float m_seconds;
-
-        public WaitForSecondsRealtime(float time)
-        {
-            m_seconds = time;
-        }
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction
@@ -60,18 +55,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         internal bool m_isDone;
-
-        public bool isDone
-        {
-            get { return m_isDone; }
-        }
-
-        public float progress
-        {
-            get { return m_isDone ? 1f : 0.9f; }
-        }
-
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     public sealed class Coroutine : YieldInstruction

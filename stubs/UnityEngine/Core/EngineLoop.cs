@@ -51,18 +51,6 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        // Sends OnApplicationPause(paused) to every active script.
-        public static void SetPaused(bool paused)
-        {
-            foreach (MonoBehaviour behaviour in Lifecycle.s_behaviours.ToArray())
-            {
-                if (!behaviour.m_destroyed && behaviour.gameObject.activeInHierarchy)
-                {
-                    Messages.Invoke(behaviour, "OnApplicationPause", paused);
-                }
-            }
-        }
-
         // Destroys every object (DontDestroyOnLoad ones too) and clears caches and time, for a clean start.
         public static void Reset()
         {

@@ -46,11 +46,6 @@ namespace UnityEngine
             get { return (Transform)m_components[0]; }
         }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         public bool activeSelf
         {
             get { return m_activeSelf; }
@@ -84,11 +79,6 @@ namespace UnityEngine
                     Lifecycle.DeactivateTree(this);
                 }
             }
-        }
-
-        public bool CompareTag(string value)
-        {
-            return tag == value;
         }
 
         // Components
@@ -162,11 +152,6 @@ namespace UnityEngine
             return result.ToArray();
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            return m_components.FindAll(c => type.IsInstanceOfType(c) && !c.m_destroyed).ToArray();
-        }
-
         void CollectOwn<T>(List<T> result)
         {
             foreach (Component c in m_components)
@@ -187,23 +172,6 @@ namespace UnityEngine
         {
             T[] all = GetComponentsInChildren<T>(includeInactive);
             return all.Length > 0 ? all[0] : default(T);
-        }
-
-        public Component GetComponentInChildren(Type type)
-        {
-            return GetComponentInChildren(type, false);
-        }
-
-        public Component GetComponentInChildren(Type type, bool includeInactive)
-        {
-            foreach (Component c in GetComponentsInChildren<Component>(includeInactive))
-            {
-                if (type.IsInstanceOfType(c))
-                {
-                    return c;
-                }
-            }
-            return null;
         }
 
         public T[] GetComponentsInChildren<T>()
@@ -242,29 +210,6 @@ namespace UnityEngine
                 }
             }
             return default(T);
-        }
-
-        public Component GetComponentInParent(Type type)
-        {
-            for (Transform t = transform; t != null; t = t.m_parent)
-            {
-                Component found = t.gameObject.GetComponent(type);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-        public T[] GetComponentsInParent<T>()
-        {
-            List<T> result = new List<T>();
-            for (Transform t = transform; t != null; t = t.m_parent)
-            {
-                t.gameObject.CollectOwn(result);
-            }
-            return result.ToArray();
         }
 
         // Find: a name, or a path from a root object ("A/B/C"); active objects only.

@@ -44,23 +44,6 @@ namespace UnityEngine
             return type.IsInstanceOfType(asset) ? asset : null;
         }
 
-        public static void UnloadAsset(Object assetToUnload)
-        {
-            foreach (KeyValuePair<string, Object> pair in s_cache)
-            {
-                if (ReferenceEquals(pair.Value, assetToUnload))
-                {
-                    s_cache.Remove(pair.Key);
-                    return;
-                }
-            }
-        }
-
-        public static AsyncOperation UnloadUnusedAssets()
-        {
-            return new AsyncOperation { m_isDone = true };
-        }
-
         internal static void ClearCache()
         {
             s_cache.Clear();

@@ -8,8 +8,7 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode
     {
-        Single,
-        Additive
+        Single
     }
 
     public struct Scene
@@ -23,16 +22,6 @@ namespace UnityEngine.SceneManagement
         public string name { get; }
 
         public int buildIndex { get; }
-
-        public bool isLoaded
-        {
-            get { return name != null; }
-        }
-
-        public bool IsValid()
-        {
-            return name != null;
-        }
     }
 
     public static class SceneManager
@@ -54,29 +43,9 @@ namespace UnityEngine.SceneManagement
             LoadSceneAsync(sceneName, LoadSceneMode.Single);
         }
 
-        public static void LoadScene(string sceneName, LoadSceneMode mode)
-        {
-            LoadSceneAsync(sceneName, mode);
-        }
-
         public static void LoadScene(int sceneBuildIndex)
         {
             LoadSceneAsync(NameOf(sceneBuildIndex), LoadSceneMode.Single);
-        }
-
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode)
-        {
-            LoadSceneAsync(NameOf(sceneBuildIndex), mode);
-        }
-
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
-        {
-            return LoadSceneAsync(NameOf(sceneBuildIndex), LoadSceneMode.Single);
-        }
-
-        public static AsyncOperation LoadSceneAsync(string sceneName)
-        {
-            return LoadSceneAsync(sceneName, LoadSceneMode.Single);
         }
 
         // The load takes effect at the start of the next frame; a scene without a file is not loaded.

@@ -5,14 +5,6 @@ namespace UnityEngine
 {
     public class AudioClip : Object
     {
-        public float length { get; set; }
-        public int frequency { get; set; } = 44100;
-        public int channels { get; set; } = 2;
-
-        public int samples
-        {
-            get { return (int)(length * frequency); }
-        }
     }
 }
 
@@ -32,11 +24,6 @@ namespace UnityEngine.Audio
         public bool GetFloat(string name, out float value)
         {
             return m_parameters.TryGetValue(name, out value);
-        }
-
-        public bool ClearFloat(string name)
-        {
-            return m_parameters.Remove(name);
         }
     }
 

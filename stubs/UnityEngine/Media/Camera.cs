@@ -7,9 +7,7 @@ namespace UnityEngine
     {
         Skybox = 1,
         Color = 2,
-        SolidColor = 2,
-        Depth = 3,
-        Nothing = 4
+        Depth = 3
     }
 
     public class Camera : Behaviour
@@ -19,14 +17,10 @@ namespace UnityEngine
         public float fieldOfView { get; set; } = 60f;
         public int cullingMask { get; set; } = -1;
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
-        public float depth { get; set; }
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-        public RenderTexture targetTexture { get; set; }
 
         // Width over height of the viewport unless set.
         public float aspect
@@ -35,24 +29,9 @@ namespace UnityEngine
             set { m_aspect = value; }
         }
 
-        public void ResetAspect()
-        {
-            m_aspect = -1f;
-        }
-
         public Rect pixelRect
         {
             get { return new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height); }
-        }
-
-        public int pixelWidth
-        {
-            get { return (int)pixelRect.width; }
-        }
-
-        public int pixelHeight
-        {
-            get { return (int)pixelRect.height; }
         }
 
         // The first enabled camera tagged MainCamera, else the first enabled camera.
@@ -129,26 +108,12 @@ namespace UnityEngine
             return new Vector3(r.x + position.x * r.width, r.y + position.y * r.height, position.z);
         }
 
-        // z is the distance in front of the camera.
-        public Vector3 ViewportToWorldPoint(Vector3 position)
-        {
-            Vector2 half = HalfExtent;
-            float scale = orthographic ? 1f : position.z;
-            Vector3 local = new Vector3((position.x * 2f - 1f) * half.x * scale, (position.y * 2f - 1f) * half.y * scale, position.z);
-            return transform.position + transform.rotation * local;
-        }
-
         public Vector3 WorldToViewportPoint(Vector3 position)
         {
             Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
             Vector2 half = HalfExtent;
             float scale = orthographic ? 1f : local.z;
             return new Vector3(local.x / (half.x * scale) * 0.5f + 0.5f, local.y / (half.y * scale) * 0.5f + 0.5f, local.z);
-        }
-
-        public Vector3 ScreenToWorldPoint(Vector3 position)
-        {
-            return ViewportToWorldPoint(ScreenToViewportPoint(position));
         }
 
         public Vector3 WorldToScreenPoint(Vector3 position)

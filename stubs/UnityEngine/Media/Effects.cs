@@ -10,7 +10,6 @@ namespace UnityEngine
 
         public float duration { get; set; } = 5f;
         public bool loop { get; set; } = true;
-        public int particleCount { get; set; }
 
         // Playback time in seconds of scaled game time, wrapping when looping.
         public float time
@@ -25,21 +24,6 @@ namespace UnityEngine
                 m_time = value;
                 m_playedFrom = Time.time;
             }
-        }
-
-        public bool isPlaying
-        {
-            get { return m_playing && (loop || time < duration); }
-        }
-
-        public bool isPaused
-        {
-            get { return m_paused; }
-        }
-
-        public bool isStopped
-        {
-            get { return !m_playing && !m_paused; }
         }
 
         public void Play()
@@ -72,16 +56,6 @@ namespace UnityEngine
             m_paused = false;
             m_time = 0f;
         }
-
-        public void Clear()
-        {
-            particleCount = 0;
-        }
-
-        public void Emit(int count)
-        {
-            particleCount += count;
-        }
     }
 
     public struct AnimatorStateInfo
@@ -90,11 +64,6 @@ namespace UnityEngine
 
         public float length;
         public float normalizedTime;
-
-        public bool IsName(string name)
-        {
-            return name == m_name;
-        }
     }
 
     // One state at a time whose clock advances with scaled game time times speed.
@@ -104,7 +73,6 @@ namespace UnityEngine
         float m_normalizedTime;
         float m_lastTime;
         string m_state = "";
-        readonly System.Collections.Generic.Dictionary<string, object> m_parameters = new System.Collections.Generic.Dictionary<string, object>();
 
         // Length in seconds of every state's clip.
         public float stateLength { get; set; } = 1f;
@@ -124,37 +92,10 @@ namespace UnityEngine
             m_lastTime = Time.time;
         }
 
-        public void Play(string stateName, int layer = -1, float normalizedTime = 0f)
-        {
-            m_state = stateName;
-            m_normalizedTime = normalizedTime;
-            m_lastTime = Time.time;
-        }
-
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             Advance();
             return new AnimatorStateInfo { m_name = m_state, length = stateLength, normalizedTime = m_normalizedTime };
-        }
-
-        public void SetTrigger(string name)
-        {
-            m_parameters[name] = true;
-        }
-
-        public void SetBool(string name, bool value)
-        {
-            m_parameters[name] = value;
-        }
-
-        public void SetFloat(string name, float value)
-        {
-            m_parameters[name] = value;
-        }
-
-        public void SetInteger(string name, int value)
-        {
-            m_parameters[name] = value;
         }
     }
 }

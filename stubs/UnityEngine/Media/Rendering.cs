@@ -17,11 +17,6 @@ namespace UnityEngine
             set { m_vertices = value; RecalculateBounds(); }
         }
 
-        public int vertexCount
-        {
-            get { return m_vertices.Length; }
-        }
-
         public void RecalculateBounds()
         {
             if (m_vertices.Length == 0)
@@ -51,27 +46,12 @@ namespace UnityEngine
         }
     }
 
-    public enum ShadowCastingMode
-    {
-        Off,
-        On,
-        TwoSided,
-        ShadowsOnly
-    }
-
     public class Renderer : Component
     {
         Material[] m_sharedMaterials = new Material[0];
         bool m_instanced;
 
         public bool enabled { get; set; } = true;
-        public bool receiveShadows { get; set; } = true;
-        public ShadowCastingMode shadowCastingMode { get; set; } = ShadowCastingMode.On;
-
-        public bool isVisible
-        {
-            get { return enabled && gameObject.activeInHierarchy; }
-        }
 
         public Material sharedMaterial
         {
@@ -128,27 +108,6 @@ namespace UnityEngine
             }
             set { sharedMaterial = value; }
         }
-
-        // The mesh's bounds in world space, or a point at the object when there is no mesh.
-        public Bounds bounds
-        {
-            get
-            {
-                MeshFilter filter = GetComponent<MeshFilter>();
-                if (filter == null || filter.sharedMesh == null)
-                {
-                    return new Bounds(transform.position, Vector3.zero);
-                }
-                Bounds local = filter.sharedMesh.bounds;
-                Bounds world = new Bounds(transform.TransformPoint(local.min), Vector3.zero);
-                for (int i = 1; i < 8; i++)
-                {
-                    Vector3 corner = new Vector3((i & 1) == 0 ? local.min.x : local.max.x, (i & 2) == 0 ? local.min.y : local.max.y, (i & 4) == 0 ? local.min.z : local.max.z);
-                    world.Encapsulate(transform.TransformPoint(corner));
-                }
-                return world;
-            }
-        }
     }
 
     public class MeshRenderer : Renderer
@@ -158,7 +117,6 @@ namespace UnityEngine
     public class Shader : Object
     {
         static readonly Dictionary<string, Shader> s_shaders = new Dictionary<string, Shader>();
-        static readonly Dictionary<string, int> s_propertyIds = new Dictionary<string, int>();
 
         public static Shader Find(string name)
         {
@@ -169,16 +127,6 @@ namespace UnityEngine
                 s_shaders[name] = shader;
             }
             return shader;
-        }
-
-        public static int PropertyToID(string name)
-        {
-            if (!s_propertyIds.TryGetValue(name, out int id))
-            {
-                id = s_propertyIds.Count + 1;
-                s_propertyIds[name] = id;
-            }
-            return id;
         }
     }
 
@@ -215,22 +163,6 @@ namespace UnityEngine
             set { SetColor("_Color", value); }
         }
 
-        public Texture mainTexture
-        {
-            get { return GetTexture("_MainTex"); }
-            set { SetTexture("_MainTex", value); }
-        }
-
-        T Get<T>(string name)
-        {
-            return m_properties.TryGetValue(name, out object value) && value is T typed ? typed : default(T);
-        }
-
-        public bool HasProperty(string name)
-        {
-            return m_properties.ContainsKey(name);
-        }
-
         public void SetColor(string name, Color value)
         {
             m_properties[name] = value;
@@ -239,41 +171,6 @@ namespace UnityEngine
         public Color GetColor(string name)
         {
             return m_properties.TryGetValue(name, out object value) && value is Color c ? c : new Color(1f, 1f, 1f, 1f);
-        }
-
-        public void SetFloat(string name, float value)
-        {
-            m_properties[name] = value;
-        }
-
-        public float GetFloat(string name)
-        {
-            return Get<float>(name);
-        }
-
-        public void SetTexture(string name, Texture value)
-        {
-            m_properties[name] = value;
-        }
-
-        public Texture GetTexture(string name)
-        {
-            return Get<Texture>(name);
-        }
-
-        public void EnableKeyword(string keyword)
-        {
-            m_keywords.Add(keyword);
-        }
-
-        public void DisableKeyword(string keyword)
-        {
-            m_keywords.Remove(keyword);
-        }
-
-        public bool IsKeywordEnabled(string keyword)
-        {
-            return m_keywords.Contains(keyword);
         }
     }
 
@@ -287,28 +184,6 @@ namespace UnityEngine
     {
         public Texture2D()
         {
-        }
-
-        public Texture2D(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-        }
-    }
-
-    public class RenderTexture : Texture
-    {
-        public int depth { get; set; }
-
-        public RenderTexture()
-        {
-        }
-
-        public RenderTexture(int width, int height, int depth)
-        {
-            this.width = width;
-            this.height = height;
-            this.depth = depth;
         }
     }
 
@@ -340,21 +215,10 @@ namespace UnityEngine
         {
         }
 
-        public TextAsset(string text)
-        {
-            m_text = text;
-        }
-
         public string text
         {
             get { return m_bytes != null ? Encoding.UTF8.GetString(m_bytes) : m_text; }
             set { m_text = value; m_bytes = null; }
-        }
-
-        public byte[] bytes
-        {
-            get { return m_bytes ?? Encoding.UTF8.GetBytes(m_text); }
-            set { m_bytes = value; }
         }
     }
 }

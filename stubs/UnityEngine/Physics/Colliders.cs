@@ -1,22 +1,8 @@
 // Stand-in for UnityEngine's colliders and PhysicMaterial: real world bounds, closest points and ray tests.
 namespace UnityEngine
 {
-    public enum PhysicMaterialCombine
-    {
-        Average,
-        Minimum,
-        Multiply,
-        Maximum
-    }
-
     public class PhysicMaterial : Object
     {
-        public float dynamicFriction { get; set; } = 0.6f;
-        public float staticFriction { get; set; } = 0.6f;
-        public float bounciness { get; set; }
-        public PhysicMaterialCombine frictionCombine { get; set; }
-        public PhysicMaterialCombine bounceCombine { get; set; }
-
         public PhysicMaterial()
         {
         }
@@ -211,7 +197,6 @@ namespace UnityEngine
     public class MeshCollider : Collider
     {
         public Mesh sharedMesh { get; set; }
-        public bool convex { get; set; }
 
         internal override void LocalBox(out Vector3 center, out Vector3 size)
         {

@@ -12,28 +12,11 @@ namespace UnityEngine
     {
         public float min;
         public float max;
-        public float bounciness;
     }
 
     public struct SoftJointLimit
     {
         public float limit;
-        public float bounciness;
-        public float contactDistance;
-    }
-
-    public struct JointMotor
-    {
-        public float targetVelocity;
-        public float force;
-        public bool freeSpin;
-    }
-
-    public struct JointSpring
-    {
-        public float spring;
-        public float damper;
-        public float targetPosition;
     }
 
     public class Joint : Component
@@ -44,10 +27,7 @@ namespace UnityEngine
 
         public Rigidbody connectedBody { get; set; }
         public Vector3 anchor { get; set; }
-        public Vector3 connectedAnchor { get; set; }
         public Vector3 axis { get; set; } = Vector3.right;
-        public float breakForce { get; set; } = Mathf.Infinity;
-        public float breakTorque { get; set; } = Mathf.Infinity;
 
         // The pose the joint was first simulated in is the pose it holds.
         internal void Begin()
@@ -74,18 +54,10 @@ namespace UnityEngine
         }
     }
 
-    public class FixedJoint : Joint
-    {
-    }
-
     public class HingeJoint : Joint
     {
         public bool useLimits { get; set; }
         public JointLimits limits { get; set; }
-        public bool useMotor { get; set; }
-        public JointMotor motor { get; set; }
-        public bool useSpring { get; set; }
-        public JointSpring spring { get; set; }
 
         Vector3 WorldAxis
         {

@@ -31,7 +31,6 @@ namespace UnityEngine
         public Vector3 normal;
         public Collider thisCollider;
         public Collider otherCollider;
-        public float separation;
     }
 
     public class Collision
@@ -39,27 +38,11 @@ namespace UnityEngine
         public Collider collider;
         public Rigidbody rigidbody;
         public Vector3 relativeVelocity;
-        public Vector3 impulse;
         public ContactPoint[] contacts;
-
-        public GameObject gameObject
-        {
-            get { return collider.gameObject; }
-        }
 
         public Transform transform
         {
             get { return rigidbody != null ? rigidbody.transform : collider.transform; }
-        }
-
-        public int contactCount
-        {
-            get { return contacts.Length; }
-        }
-
-        public ContactPoint GetContact(int index)
-        {
-            return contacts[index];
         }
     }
 
@@ -67,7 +50,6 @@ namespace UnityEngine
     {
         public const int IgnoreRaycastLayer = 1 << 2;
         public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-        public const int AllLayers = ~0;
 
         public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
         public static bool queriesHitTriggers = true;
@@ -77,25 +59,6 @@ namespace UnityEngine
 
         // Layer pairs that neither collide nor trigger (Unity's layer collision matrix, all on by default).
         static readonly bool[,] s_ignoredLayers = new bool[32, 32];
-
-        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
-        {
-            s_ignoredLayers[layer1, layer2] = s_ignoredLayers[layer2, layer1] = ignore;
-        }
-
-        public static bool GetIgnoreLayerCollision(int layer1, int layer2)
-        {
-            return s_ignoredLayers[layer1, layer2];
-        }
-
-        // Back to the starting state, for a clean start of the engine.
-        internal static void Reset()
-        {
-            gravity = new Vector3(0f, -9.81f, 0f);
-            queriesHitTriggers = true;
-            System.Array.Clear(s_ignoredLayers, 0, s_ignoredLayers.Length);
-            s_touching.Clear();
-        }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {

@@ -7,38 +7,18 @@ namespace UnityEngine
     {
         Force = 0,
         Acceleration = 5,
-        Impulse = 1,
-        VelocityChange = 2
+        Impulse = 1
     }
 
     [Flags]
     public enum RigidbodyConstraints
     {
-        None = 0,
         FreezePositionX = 2,
         FreezePositionY = 4,
         FreezePositionZ = 8,
         FreezeRotationX = 16,
         FreezeRotationY = 32,
-        FreezeRotationZ = 64,
-        FreezePosition = 14,
-        FreezeRotation = 112,
-        FreezeAll = 126
-    }
-
-    public enum RigidbodyInterpolation
-    {
-        None,
-        Interpolate,
-        Extrapolate
-    }
-
-    public enum CollisionDetectionMode
-    {
-        Discrete,
-        Continuous,
-        ContinuousDynamic,
-        ContinuousSpeculative
+        FreezeRotationZ = 64
     }
 
     public class Rigidbody : Component
@@ -58,10 +38,7 @@ namespace UnityEngine
         public bool useGravity { get; set; } = true;
         public bool isKinematic { get; set; }
         public RigidbodyConstraints constraints { get; set; }
-        public Vector3 centerOfMass { get; set; }
         public float maxAngularVelocity { get; set; } = 7f;
-        public RigidbodyInterpolation interpolation { get; set; }
-        public CollisionDetectionMode collisionDetectionMode { get; set; }
 
         public Vector3 velocity
         {
@@ -87,11 +64,6 @@ namespace UnityEngine
             set { transform.rotation = value; }
         }
 
-        public Vector3 worldCenterOfMass
-        {
-            get { return transform.TransformPoint(centerOfMass); }
-        }
-
         public void MovePosition(Vector3 position)
         {
             transform.position = position;
@@ -109,16 +81,6 @@ namespace UnityEngine
             m_angularVelocity = Vector3.zero;
         }
 
-        public void WakeUp()
-        {
-            m_sleeping = false;
-        }
-
-        public bool IsSleeping()
-        {
-            return m_sleeping;
-        }
-
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
             Accumulate(force, mode, ref m_acceleration, ref m_velocityChange);
@@ -129,25 +91,10 @@ namespace UnityEngine
             AddForce(new Vector3(x, y, z), mode);
         }
 
-        public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force)
-        {
-            AddForce(transform.TransformDirection(force), mode);
-        }
-
-        public void AddRelativeForce(float x, float y, float z, ForceMode mode = ForceMode.Force)
-        {
-            AddRelativeForce(new Vector3(x, y, z), mode);
-        }
-
         // Torque is treated with a unit inertia per unit of mass.
         public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
         {
             Accumulate(torque, mode, ref m_angularAcceleration, ref m_angularVelocityChange);
-        }
-
-        public void AddTorque(float x, float y, float z, ForceMode mode = ForceMode.Force)
-        {
-            AddTorque(new Vector3(x, y, z), mode);
         }
 
         public void AddRelativeTorque(Vector3 torque, ForceMode mode = ForceMode.Force)

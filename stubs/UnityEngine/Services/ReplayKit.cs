@@ -37,12 +37,5 @@ namespace UnityEngine.Apple.ReplayKit
         {
             return recordingAvailable;
         }
-
-        public static bool Discard()
-        {
-            bool had = recordingAvailable;
-            recordingAvailable = false;
-            return had;
-        }
     }
 }

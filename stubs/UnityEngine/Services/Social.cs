@@ -8,8 +8,6 @@ namespace UnityEngine.SocialPlatforms
 {
     public interface IUserProfile
     {
-        string userName { get; }
-        string id { get; }
     }
 
     public interface ILocalUser : IUserProfile
@@ -23,15 +21,11 @@ namespace UnityEngine.SocialPlatforms
         string id { get; set; }
         double percentCompleted { get; set; }
         bool completed { get; }
-        DateTime lastReportedDate { get; }
     }
 
     public interface IScore
     {
-        string leaderboardID { get; set; }
         long value { get; set; }
-        string userID { get; }
-        DateTime date { get; }
     }
 }
 
@@ -40,7 +34,6 @@ namespace UnityEngine.SocialPlatforms.Impl
     public class LocalUser : ILocalUser
     {
         public bool authenticated { get; internal set; }
-        public string userName { get; set; } = "Player";
         public string id { get; set; } = "local";
 
         public void Authenticate(Action<bool> callback)

@@ -58,11 +58,6 @@ namespace UnityEngine
             get { return !isDone; }
         }
 
-        public float progress
-        {
-            get { return isDone ? 1f : 0f; }
-        }
-
         // Null while the request runs and after success.
         public string error
         {

@@ -8,9 +8,6 @@ namespace UnityEngine
         private float m_ScaleFactor = 1f;
 
         public RenderMode renderMode;
-        public Camera worldCamera;
-        public int sortingOrder;
-        public bool overrideSorting;
 
         public bool isRootCanvas => transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null;
 
@@ -47,7 +44,6 @@ namespace UnityEngine
     {
         public float alpha = 1f;
         public bool interactable = true;
-        public bool blocksRaycasts = true;
         public bool ignoreParentGroups;
     }
 
@@ -60,19 +56,9 @@ namespace UnityEngine
             m_Color = color;
         }
 
-        public Color GetColor()
-        {
-            return m_Color;
-        }
-
         public void SetAlpha(float alpha)
         {
             m_Color.a = alpha;
-        }
-
-        public float GetAlpha()
-        {
-            return m_Color.a;
         }
     }
 }

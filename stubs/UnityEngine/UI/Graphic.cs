@@ -13,8 +13,6 @@ namespace UnityEngine.UI
         [NonSerialized]
         internal VertexHelper m_Mesh;
 
-        public bool raycastTarget = true;
-
         public virtual Color color
         {
             get { return m_Color; }
@@ -34,15 +32,6 @@ namespace UnityEngine.UI
                 CanvasRenderer renderer = GetComponent<CanvasRenderer>();
                 return renderer != null ? renderer : gameObject.AddComponent<CanvasRenderer>();
             }
-        }
-
-        public virtual void SetAllDirty()
-        {
-            SetVerticesDirty();
-        }
-
-        public virtual void SetMaterialDirty()
-        {
         }
 
         // Rebuilds the mesh at once: OnPopulateMesh, then every mesh modifier on this object.
@@ -73,38 +62,6 @@ namespace UnityEngine.UI
             vh.AddTriangle(2, 3, 0);
         }
 
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
-        {
-            Color target = canvasRenderer.GetColor();
-            target.a = alpha;
-            CrossFade(target, duration, ignoreTimeScale);
-        }
-
-        public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha)
-        {
-            CrossFadeColor(targetColor, duration, ignoreTimeScale, useAlpha, true);
-        }
-
-        public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha, bool useRGB)
-        {
-            Color current = canvasRenderer.GetColor();
-            Color target = new Color(useRGB ? targetColor.r : current.r, useRGB ? targetColor.g : current.g,
-                useRGB ? targetColor.b : current.b, useAlpha ? targetColor.a : current.a);
-            CrossFade(target, duration, ignoreTimeScale);
-        }
-
-        // Tints the canvas renderer at once, or over duration seconds; a newer fade replaces a running one.
-        private void CrossFade(Color target, float duration, bool ignoreTimeScale)
-        {
-            int version = ++m_FadeVersion;
-            if (duration <= 0f || !isActiveAndEnabled)
-            {
-                canvasRenderer.SetColor(target);
-                return;
-            }
-            StartCoroutine(Fade(version, canvasRenderer.GetColor(), target, duration, ignoreTimeScale));
-        }
-
         private IEnumerator Fade(int version, Color from, Color to, float duration, bool ignoreTimeScale)
         {
             float elapsed = 0f;
@@ -122,36 +79,22 @@ namespace UnityEngine.UI
 
     public abstract class MaskableGraphic : Graphic
     {
-        public bool maskable = true;
     }
 
     public class Image : MaskableGraphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
-        public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
+        public enum Type { Simple }
 
-        private float m_FillAmount = 1f;
         [NonSerialized]
         private Sprite m_OverrideSprite;
 
         public Sprite sprite { get; set; }
         public Type type { get; set; }
-        public FillMethod fillMethod { get; set; }
-        public bool fillClockwise { get; set; } = true;
-        public int fillOrigin { get; set; }
-        public bool fillCenter { get; set; } = true;
-        public bool preserveAspect { get; set; }
 
         public Sprite overrideSprite
         {
             get { return m_OverrideSprite != null ? m_OverrideSprite : sprite; }
             set { m_OverrideSprite = value; }
-        }
-
-        public float fillAmount
-        {
-            get { return m_FillAmount; }
-            set { m_FillAmount = Mathf.Clamp01(value); }
         }
     }
 
@@ -165,10 +108,6 @@ namespace UnityEngine.UI
             set { m_Text = value ?? ""; }
         }
 
-        public Font font { get; set; }
         public int fontSize { get; set; } = 14;
-        public float lineSpacing { get; set; } = 1f;
-        public bool supportRichText { get; set; } = true;
-        public bool resizeTextForBestFit { get; set; }
     }
 }

@@ -5,7 +5,7 @@ namespace UnityEngine.UI
 {
     public class CanvasScaler : UIBehaviour
     {
-        public enum ScaleMode { ConstantPixelSize, ScaleWithScreenSize, ConstantPhysicalSize }
+        public enum ScaleMode { ConstantPixelSize, ScaleWithScreenSize }
         public enum ScreenMatchMode { MatchWidthOrHeight, Expand, Shrink }
 
         public ScaleMode uiScaleMode = ScaleMode.ConstantPixelSize;
@@ -13,7 +13,6 @@ namespace UnityEngine.UI
         public Vector2 referenceResolution = new Vector2(800f, 600f);
         public ScreenMatchMode screenMatchMode = ScreenMatchMode.MatchWidthOrHeight;
         public float matchWidthOrHeight;
-        public float referencePixelsPerUnit = 100f;
 
         private void OnEnable()
         {
@@ -61,26 +60,5 @@ namespace UnityEngine.UI
 
     public class GraphicRaycaster : UIBehaviour
     {
-        public bool ignoreReversedGraphics = true;
-    }
-
-    public class Mask : UIBehaviour
-    {
-        public bool showMaskGraphic = true;
-    }
-
-    public class RectMask2D : UIBehaviour
-    {
-    }
-
-    public class LayoutElement : UIBehaviour
-    {
-        public bool ignoreLayout;
-        public float minWidth = -1f;
-        public float minHeight = -1f;
-        public float preferredWidth = -1f;
-        public float preferredHeight = -1f;
-        public float flexibleWidth = -1f;
-        public float flexibleHeight = -1f;
     }
 }

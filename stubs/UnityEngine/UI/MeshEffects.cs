@@ -12,9 +12,6 @@ namespace UnityEngine
         public Vector4 tangent;
         public Color32 color;
         public Vector2 uv0;
-        public Vector2 uv1;
-        public Vector2 uv2;
-        public Vector2 uv3;
 
         public static UIVertex simpleVert = new UIVertex
         {
@@ -34,7 +31,6 @@ namespace UnityEngine.UI
         private readonly List<int> m_Indices = new List<int>();
 
         public int currentVertCount => m_Vertices.Count;
-        public int currentIndexCount => m_Indices.Count;
 
         public void Clear()
         {
@@ -71,37 +67,11 @@ namespace UnityEngine.UI
             m_Vertices.Add(vertex);
         }
 
-        public void AddVert(Vector3 position, Color32 color, Vector2 uv0, Vector2 uv1, Vector3 normal, Vector4 tangent)
-        {
-            m_Vertices.Add(new UIVertex { position = position, color = color, uv0 = uv0, uv1 = uv1, normal = normal, tangent = tangent });
-        }
-
         public void AddTriangle(int idx0, int idx1, int idx2)
         {
             m_Indices.Add(idx0);
             m_Indices.Add(idx1);
             m_Indices.Add(idx2);
-        }
-
-        public void AddUIVertexQuad(UIVertex[] verts)
-        {
-            int start = m_Vertices.Count;
-            for (int i = 0; i < 4; i++)
-            {
-                m_Vertices.Add(verts[i]);
-            }
-            AddTriangle(start, start + 1, start + 2);
-            AddTriangle(start + 2, start + 3, start);
-        }
-
-        public void AddUIVertexStream(List<UIVertex> verts, List<int> indices)
-        {
-            int start = m_Vertices.Count;
-            m_Vertices.AddRange(verts);
-            foreach (int index in indices)
-            {
-                m_Indices.Add(start + index);
-            }
         }
 
         // Every three vertices make one triangle.
@@ -133,8 +103,6 @@ namespace UnityEngine.UI
 
     public abstract class BaseMeshEffect : UIBehaviour, IMeshModifier
     {
-        public Graphic graphic => GetComponent<Graphic>();
-
         public abstract void ModifyMesh(VertexHelper vh);
     }
 

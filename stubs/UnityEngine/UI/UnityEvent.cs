@@ -9,7 +9,6 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
     // One call set up in data: a method by name on the target (a component, or the first component of a
     // GameObject that has it), with an optional argument; without one, a UnityEvent<T> passes its own.
@@ -129,24 +128,9 @@ namespace UnityEngine.Events
             m_PersistentCalls.Add(call);
         }
 
-        public int GetPersistentEventCount()
-        {
-            return m_PersistentCalls.Count;
-        }
-
-        public void RemoveAllListeners()
-        {
-            Listeners.Clear();
-        }
-
         protected void AddDelegate(Delegate call)
         {
             Listeners.Add(call);
-        }
-
-        protected void RemoveDelegate(Delegate call)
-        {
-            Listeners.Remove(call);
         }
 
         // Persistent calls run first, then the runtime listeners (a snapshot, so listeners may change the list).
@@ -165,7 +149,6 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) => AddDelegate(call);
-        public void RemoveListener(UnityAction call) => RemoveDelegate(call);
 
         public void Invoke()
         {
@@ -179,9 +162,6 @@ namespace UnityEngine.Events
     [Serializable]
     public class UnityEvent<T0> : UnityEventBase
     {
-        public void AddListener(UnityAction<T0> call) => AddDelegate(call);
-        public void RemoveListener(UnityAction<T0> call) => RemoveDelegate(call);
-
         public void Invoke(T0 arg0)
         {
             foreach (UnityAction<T0> listener in InvokePersistent(new object[] { arg0 }))

@@ -23,7 +23,6 @@ namespace DG.Tweening
         internal bool startupDone;
         internal double elapsedDelay;
         internal double position;
-        internal Sequence sequenceParent;
 
         // Applies the state at the given time (0..duration) of this tween's own timeline.
         internal abstract void Goto(double time);
@@ -156,7 +155,6 @@ namespace DG.Tweening
         internal void Add(double atPosition, Tween tween)
         {
             TweenManager.Remove(tween);
-            tween.sequenceParent = this;
             m_children.Add(tween);
             m_starts.Add(atPosition);
             duration = Math.Max(duration, (float)(atPosition + tween.delay + tween.duration));

@@ -19,7 +19,6 @@ namespace InControl
         private float m_value;
         private bool m_hasChanged;
         private bool m_wasPressed;
-        private bool m_wasReleased;
 
         public float Value { get { return m_value; } }
         public bool IsPressed { get { return m_value >= PressThreshold || m_value <= -PressThreshold; } }
@@ -38,17 +37,12 @@ namespace InControl
             {
                 m_wasPressed = true;
             }
-            if (wasDown && !IsPressed)
-            {
-                m_wasReleased = true;
-            }
         }
 
         internal void EndFrame()
         {
             m_hasChanged = false;
             m_wasPressed = false;
-            m_wasReleased = false;
         }
 
         public static implicit operator float(InputControl control)

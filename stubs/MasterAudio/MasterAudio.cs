@@ -6,7 +6,6 @@ namespace DarkTonic.MasterAudio
 {
     public class PlaySoundResult
     {
-        public bool SoundPlayed;
     }
 
     // The Master Audio object: each child GameObject is a sound group named by its GameObject name.
@@ -76,7 +75,6 @@ namespace DarkTonic.MasterAudio
                 return result;
             }
             PlayedSounds.Add(sType);
-            result.SoundPlayed = true;
             return result;
         }
 

@@ -28,8 +28,6 @@ public static class SRDebug
 
     public static bool IsInitialized { get { return s_instance != null; } }
 
-    public static SRDebugger.Services.IDebugService Instance { get { return s_instance; } }
-
     public static void Init()
     {
         if (s_instance == null)

@@ -29,13 +29,8 @@ namespace TypeSafe
 
     public class InputAxis
     {
-        private readonly string m_name;
-
         public InputAxis(string name)
         {
-            m_name = name;
         }
-
-        public string Name { get { return m_name; } }
     }
 }

@@ -5,9 +5,6 @@ namespace TypeSafe
 {
     public interface IResource
     {
-        string Name { get; }
-        Type Type { get; }
-        UnityEngine.Object Load();
         void Unload();
     }
 
@@ -24,16 +21,10 @@ namespace TypeSafe
 
         public string Name { get { return m_name; } }
         public string Path { get { return m_path; } }
-        public Type Type { get { return typeof(T); } }
 
         public T Load()
         {
             return UnityEngine.Resources.Load<T>(m_path);
-        }
-
-        UnityEngine.Object IResource.Load()
-        {
-            return Load();
         }
 
         public void Unload()

@@ -17,12 +17,6 @@ namespace UnityEngine
         {
             EngineLoop.RequestQuit();
         }
-
-        /// <summary>No browser here: the URL is printed.</summary>
-        public static void OpenURL(string url)
-        {
-            Console.WriteLine("OpenURL: " + url);
-        }
     }
 
     public enum SystemLanguage

@@ -21,15 +21,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public Type m_Type0;
-        public Type m_Type1;
-        public Type m_Type2;
-
         public RequireComponent(params Type[] types)
         {
-            m_Type0 = types.Length > 0 ? types[0] : null;
-            m_Type1 = types.Length > 1 ? types[1] : null;
-            m_Type2 = types.Length > 2 ? types[2] : null;
         }
     }
 

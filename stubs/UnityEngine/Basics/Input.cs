@@ -96,13 +96,9 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        Pause = 19,
         Escape = 27,
-        F = 102,
-        N = 110, R = 114,
-        S = 115, X = 120, Y = 121,
+        R = 114,
         RightArrow = 275,
-        LeftArrow = 276,
-        F1 = 282, F2 = 283, F3 = 284
+        LeftArrow = 276
     }
 }

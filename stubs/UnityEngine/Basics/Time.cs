@@ -11,7 +11,6 @@ namespace UnityEngine
         static double s_time;
         static double s_unscaledTime;
         static double s_fixedTime;
-        static double s_levelLoadTime;
         static int s_frameCount;
         static bool s_inFixedTimeStep;
 
@@ -70,12 +69,6 @@ namespace UnityEngine
             s_frameCount++;
         }
 
-        /// <summary>Called by the scene loader when a level has loaded (timeSinceLevelLoad restarts).</summary>
-        internal static void LevelLoaded()
-        {
-            s_levelLoadTime = s_time;
-        }
-
         internal static void Reset()
         {
             s_timeScale = 1f;
@@ -85,7 +78,6 @@ namespace UnityEngine
             s_time = 0;
             s_unscaledTime = 0;
             s_fixedTime = 0;
-            s_levelLoadTime = 0;
             s_frameCount = 0;
             s_inFixedTimeStep = false;
         }

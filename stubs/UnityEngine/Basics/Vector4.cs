@@ -20,8 +20,6 @@ namespace UnityEngine
             this.w = w;
         }
 
-        public static Vector4 one { get { return new Vector4(1f, 1f, 1f, 1f); } }
-
         public bool Equals(Vector4 other)
         {
             return x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w);

@@ -122,7 +122,6 @@ namespace UnityEngine.SceneManagement
                 }
             }
             Lifecycle.EnterScene(JsonLoader.LoadScene(FileOf(sceneName)).ToArray());
-            Time.LevelLoaded();
             int index = BuildScenes().IndexOf(sceneName);
             s_active = new Scene(sceneName, index);
             operation.m_isDone = true;

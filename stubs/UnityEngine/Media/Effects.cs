@@ -60,8 +60,6 @@ namespace UnityEngine
 
     public struct AnimatorStateInfo
     {
-        internal string m_name;
-
         public float length;
         public float normalizedTime;
     }
@@ -72,7 +70,6 @@ namespace UnityEngine
         float m_speed = 1f;
         float m_normalizedTime;
         float m_lastTime;
-        string m_state = "";
 
         // Length in seconds of every state's clip.
         public float stateLength { get; set; } = 1f;
@@ -95,7 +92,7 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             Advance();
-            return new AnimatorStateInfo { m_name = m_state, length = stateLength, normalizedTime = m_normalizedTime };
+            return new AnimatorStateInfo { length = stateLength, normalizedTime = m_normalizedTime };
         }
     }
 }

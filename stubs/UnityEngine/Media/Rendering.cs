@@ -38,18 +38,11 @@ namespace UnityEngine
     public class MeshFilter : Component
     {
         public Mesh sharedMesh { get; set; }
-
-        public Mesh mesh
-        {
-            get { return sharedMesh; }
-            set { sharedMesh = value; }
-        }
     }
 
     public class Renderer : Component
     {
         Material[] m_sharedMaterials = new Material[0];
-        bool m_instanced;
 
         public bool enabled { get; set; } = true;
 
@@ -63,50 +56,7 @@ namespace UnityEngine
                     m_sharedMaterials = new Material[1];
                 }
                 m_sharedMaterials[0] = value;
-                m_instanced = false;
             }
-        }
-
-        public Material[] sharedMaterials
-        {
-            get { return (Material[])m_sharedMaterials.Clone(); }
-            set { m_sharedMaterials = (Material[])value.Clone(); m_instanced = false; }
-        }
-
-        // Like Unity, the first read copies the shared materials into instances owned by this renderer.
-        public Material[] materials
-        {
-            get
-            {
-                if (!m_instanced)
-                {
-                    for (int i = 0; i < m_sharedMaterials.Length; i++)
-                    {
-                        if (m_sharedMaterials[i] != null)
-                        {
-                            Material copy = new Material(m_sharedMaterials[i]);
-                            copy.name = m_sharedMaterials[i].name + " (Instance)";
-                            m_sharedMaterials[i] = copy;
-                        }
-                    }
-                    m_instanced = true;
-                }
-                return (Material[])m_sharedMaterials.Clone();
-            }
-            set { sharedMaterials = value; }
-        }
-
-        public Material material
-        {
-            get
-            {
-                if (m_sharedMaterials.Length == 0)
-                {
-                    sharedMaterial = new Material(Shader.Find("Standard"));
-                }
-                return materials[0];
-            }
-            set { sharedMaterial = value; }
         }
     }
 
@@ -116,45 +66,15 @@ namespace UnityEngine
 
     public class Shader : Object
     {
-        static readonly Dictionary<string, Shader> s_shaders = new Dictionary<string, Shader>();
-
-        public static Shader Find(string name)
-        {
-            if (!s_shaders.TryGetValue(name, out Shader shader))
-            {
-                shader = new Shader();
-                shader.name = name;
-                s_shaders[name] = shader;
-            }
-            return shader;
-        }
     }
 
     // Property values are kept by name; nothing is rendered.
     public class Material : Object
     {
         Dictionary<string, object> m_properties = new Dictionary<string, object>();
-        HashSet<string> m_keywords = new HashSet<string>();
-
-        public Shader shader { get; set; }
-        public int renderQueue { get; set; } = -1;
 
         public Material()
         {
-        }
-
-        public Material(Shader shader)
-        {
-            this.shader = shader;
-        }
-
-        public Material(Material source)
-        {
-            shader = source.shader;
-            name = source.name;
-            renderQueue = source.renderQueue;
-            m_properties = new Dictionary<string, object>(source.m_properties);
-            m_keywords = new HashSet<string>(source.m_keywords);
         }
 
         public Color color
@@ -203,22 +123,12 @@ namespace UnityEngine
 
     public class Font : Object
     {
-        public int fontSize { get; set; }
     }
 
     public class TextAsset : Object
     {
-        string m_text = "";
-        byte[] m_bytes;
-
         public TextAsset()
         {
-        }
-
-        public string text
-        {
-            get { return m_bytes != null ? Encoding.UTF8.GetString(m_bytes) : m_text; }
-            set { m_text = value; m_bytes = null; }
         }
     }
 }

@@ -16,7 +16,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         PhysicMaterial m_sharedMaterial;
-        bool m_materialInstanced;
 
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
@@ -24,23 +23,7 @@ namespace UnityEngine
         public PhysicMaterial sharedMaterial
         {
             get { return m_sharedMaterial; }
-            set { m_sharedMaterial = value; m_materialInstanced = false; }
-        }
-
-        // Like Unity, the first read makes a copy owned by this collider.
-        public PhysicMaterial material
-        {
-            get
-            {
-                if (!m_materialInstanced)
-                {
-                    m_sharedMaterial = m_sharedMaterial != null ? Instantiate(m_sharedMaterial) : new PhysicMaterial();
-                    m_sharedMaterial.name = m_sharedMaterial.name.Replace("(Clone)", "") + " (Instance)";
-                    m_materialInstanced = true;
-                }
-                return m_sharedMaterial;
-            }
-            set { sharedMaterial = value; }
+            set { m_sharedMaterial = value; }
         }
 
         public Rigidbody attachedRigidbody
@@ -92,7 +75,7 @@ namespace UnityEngine
             {
                 return false;
             }
-            hitInfo = new RaycastHit { point = ray.origin + ray.direction * distance, normal = normal, distance = distance, collider = this };
+            hitInfo = new RaycastHit { distance = distance, collider = this };
             return true;
         }
 

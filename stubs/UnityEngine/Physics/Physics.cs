@@ -5,45 +5,13 @@ namespace UnityEngine
 {
     public struct RaycastHit
     {
-        public Vector3 point;
-        public Vector3 normal;
         public float distance;
         public Collider collider;
-
-        public Rigidbody rigidbody
-        {
-            get { return collider != null ? collider.attachedRigidbody : null; }
-        }
-
-        public Transform transform
-        {
-            get
-            {
-                Rigidbody body = rigidbody;
-                return body != null ? body.transform : (collider != null ? collider.transform : null);
-            }
-        }
-    }
-
-    public struct ContactPoint
-    {
-        public Vector3 point;
-        public Vector3 normal;
-        public Collider thisCollider;
-        public Collider otherCollider;
     }
 
     public class Collision
     {
         public Collider collider;
-        public Rigidbody rigidbody;
-        public Vector3 relativeVelocity;
-        public ContactPoint[] contacts;
-
-        public Transform transform
-        {
-            get { return rigidbody != null ? rigidbody.transform : collider.transform; }
-        }
     }
 
     public static class Physics
@@ -79,16 +47,6 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
             return Raycast(ray, out RaycastHit hit, maxDistance, layerMask);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-        {
-            return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-        {
-            return Raycast(new Ray(origin, direction), out RaycastHit hit, maxDistance, layerMask);
         }
 
         // Slab test of a ray against an axis-aligned box: entry parameter and the face normal there.
@@ -238,23 +196,9 @@ namespace UnityEngine
 
         static Collision MakeCollision(Collider self, Collider other)
         {
-            Rigidbody selfBody = self.attachedRigidbody;
-            Rigidbody otherBody = other.attachedRigidbody;
-            Vector3 selfCenter = self.bounds.center;
-            Vector3 point = other.ClosestPoint(selfCenter);
-            ContactPoint contact = new ContactPoint
-            {
-                point = point,
-                normal = (selfCenter - point).normalized,
-                thisCollider = self,
-                otherCollider = other
-            };
             return new Collision
             {
                 collider = other,
-                rigidbody = otherBody,
-                relativeVelocity = (otherBody != null ? otherBody.velocity : Vector3.zero) - (selfBody != null ? selfBody.velocity : Vector3.zero),
-                contacts = new[] { contact }
             };
         }
 

@@ -6,11 +6,7 @@ using UnityEngine.SocialPlatforms.Impl;
 
 namespace UnityEngine.SocialPlatforms
 {
-    public interface IUserProfile
-    {
-    }
-
-    public interface ILocalUser : IUserProfile
+    public interface ILocalUser
     {
         bool authenticated { get; }
         void Authenticate(Action<bool> callback);
@@ -20,7 +16,6 @@ namespace UnityEngine.SocialPlatforms
     {
         string id { get; set; }
         double percentCompleted { get; set; }
-        bool completed { get; }
     }
 
     public interface IScore
@@ -48,11 +43,6 @@ namespace UnityEngine.SocialPlatforms.Impl
         public string id { get; set; }
         public double percentCompleted { get; set; }
         public DateTime lastReportedDate { get; internal set; }
-
-        public bool completed
-        {
-            get { return percentCompleted >= 100.0; }
-        }
     }
 
     public class Score : IScore

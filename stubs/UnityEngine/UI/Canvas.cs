@@ -49,16 +49,8 @@ namespace UnityEngine
 
     public sealed class CanvasRenderer : Component
     {
-        private Color m_Color = Color.white;
-
-        public void SetColor(Color color)
-        {
-            m_Color = color;
-        }
-
         public void SetAlpha(float alpha)
         {
-            m_Color.a = alpha;
         }
     }
 }

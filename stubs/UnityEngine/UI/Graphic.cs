@@ -9,8 +9,6 @@ namespace UnityEngine.UI
     {
         private Color m_Color = Color.white;
         [NonSerialized]
-        private int m_FadeVersion;
-        [NonSerialized]
         internal VertexHelper m_Mesh;
 
         public virtual Color color
@@ -19,11 +17,7 @@ namespace UnityEngine.UI
             set { m_Color = value; }
         }
 
-        public virtual Material material { get; set; }
-
         public RectTransform rectTransform => transform as RectTransform;
-
-        public Canvas canvas => GetComponentInParent<Canvas>();
 
         public CanvasRenderer canvasRenderer
         {
@@ -60,20 +54,6 @@ namespace UnityEngine.UI
             vh.AddVert(new Vector3(left + size.x, bottom), color, new Vector2(1f, 0f));
             vh.AddTriangle(0, 1, 2);
             vh.AddTriangle(2, 3, 0);
-        }
-
-        private IEnumerator Fade(int version, Color from, Color to, float duration, bool ignoreTimeScale)
-        {
-            float elapsed = 0f;
-            while (version == m_FadeVersion && elapsed < duration)
-            {
-                yield return null;
-                elapsed += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-                if (version == m_FadeVersion)
-                {
-                    canvasRenderer.SetColor(Color.Lerp(from, to, elapsed / duration));
-                }
-            }
         }
     }
 

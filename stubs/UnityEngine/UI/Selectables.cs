@@ -34,7 +34,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Button : Selectable, IPointerClickHandler
+    public class Button : Selectable
     {
         [Serializable]
         public class ButtonClickedEvent : UnityEvent
@@ -58,7 +58,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Toggle : Selectable, IPointerClickHandler
+    public class Toggle : Selectable
     {
         [Serializable]
         public class ToggleEvent : UnityEvent<bool>
@@ -126,36 +126,17 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
-        [Serializable]
-        public class SliderEvent : UnityEvent<float>
-        {
-        }
-
-        public SliderEvent onValueChanged = new SliderEvent();
+        public enum Direction { LeftToRight, RightToLeft, BottomToTop, TopToBottom }
     }
 
     public class Scrollbar : Selectable
     {
-        [Serializable]
-        public class ScrollEvent : UnityEvent<float>
-        {
-        }
-
-        public float size = 0.2f;
-        public ScrollEvent onValueChanged = new ScrollEvent();
+        public enum Direction { LeftToRight, RightToLeft, BottomToTop, TopToBottom }
     }
 
     public class ScrollRect : UIBehaviour
     {
         public enum MovementType { Unrestricted, Elastic }
         public enum ScrollbarVisibility { Permanent, AutoHide, AutoHideAndExpandViewport }
-
-        [Serializable]
-        public class ScrollRectEvent : UnityEvent<Vector2>
-        {
-        }
-
-        public RectTransform content;
-        public ScrollRectEvent onValueChanged = new ScrollRectEvent();
     }
 }

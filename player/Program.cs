@@ -32,13 +32,19 @@ public static class Program
 	}
 
 	/// <summary>
-	/// Creates what the boot scene holds: the object with GameController, the loading canvas and the
-	/// audio objects.
+	/// Creates what the boot scene holds: the object with GameController and the country detection
+	/// (set up before it wakes, as the scene's values are), the loading canvas and the audio objects.
 	/// </summary>
 	public static GameController Boot()
 	{
 		GameObject boot = new GameObject("GameController");
+		boot.SetActive(false);
 		GameController controller = boot.AddComponent<GameController>();
+		boot.AddComponent<CountryData>();
+		CountryDetection detection = boot.AddComponent<CountryDetection>();
+		detection.autoStart = true;
+		detection.saveCountryCode = true;
+		boot.SetActive(true);
 
 		CreateLoadingCanvas();
 		SRResources.Prefabs.Audio.MasterAudio.Instantiate();
@@ -107,15 +113,14 @@ public static class Program
 					Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), argument, true));
 					break;
 				case "tap":
-					Touch touch = new Touch();
-					touch.position = new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
-					touch.phase = TouchPhase.Began;
-					touch.tapCount = 1;
-					Input.AddTouch(touch);
+					Input.AddTouch(new Touch { position = Point(words, 1), phase = TouchPhase.Began, tapCount = 1 });
+					break;
+				case "drag":
+					Drag(Point(words, 1), Point(words, 3), words.Length > 5 ? float.Parse(words[5], CultureInfo.InvariantCulture) : 0.25f);
 					break;
 				case "option":
-					// option <Name> [value]: reads or sets a debug option through the options panel.
-					output.WriteLine(!SRDebug.IsInitialized ? "options panel not reachable" : words.Length > 2 ? SROptionsConsole.Set(SROptions.Current, words[1], words[2]).ToString() : SROptionsConsole.Get(SROptions.Current, words[1]));
+					// option <Name> [value]: reads or sets a debug option, or presses an option's button, through the options panel.
+					output.WriteLine(!SRDebug.IsInitialized ? "options panel not reachable" : SROptionsConsole.Command(SROptions.Current, words[1], words.Length > 2 ? words[2] : null));
 					continue;
 				case "screen":
 					output.Write(ScreenText.Describe());
@@ -136,9 +141,35 @@ public static class Program
 	/// </summary>
 	public static void Frames(float seconds)
 	{
-		int frames = Mathf.Max(1, Mathf.RoundToInt(seconds / FRAME_TIME));
+		int frames = FrameCount(seconds);
 		for (int i = 0; i < frames && !EngineLoop.QuitRequested; i++)
 		{
+			EngineLoop.Step(FRAME_TIME);
+		}
+	}
+
+	private static int FrameCount(float seconds)
+	{
+		return Mathf.Max(1, Mathf.RoundToInt(seconds / FRAME_TIME));
+	}
+
+	private static Vector2 Point(string[] words, int index)
+	{
+		return new Vector2(float.Parse(words[index], CultureInfo.InvariantCulture), float.Parse(words[index + 1], CultureInfo.InvariantCulture));
+	}
+
+	/// <summary>
+	/// A touch that begins at from, moves in even steps to to over the frames of the given time and
+	/// is lifted (the caller's next frame has no touch).
+	/// </summary>
+	private static void Drag(Vector2 from, Vector2 to, float seconds)
+	{
+		Input.AddTouch(new Touch { position = from, phase = TouchPhase.Began, tapCount = 1 });
+		EngineLoop.Step(FRAME_TIME);
+		int frames = FrameCount(seconds);
+		for (int i = 1; i <= frames && !EngineLoop.QuitRequested; i++)
+		{
+			Input.AddTouch(new Touch { position = from + (to - from) * ((float)i / frames), deltaPosition = (to - from) / frames, phase = TouchPhase.Moved });
 			EngineLoop.Step(FRAME_TIME);
 		}
 	}

@@ -296,6 +296,12 @@ public class ServiceTests
 	private static void Locate(CountryDetection detection, string code)
 	{
 		detection.StartCoroutine(detection.Locate(code, string.IsNullOrEmpty(code)));
+		AwaitAnswer(detection);
+	}
+
+	// Runs frames, slowly enough for the local server, until the lookup is done.
+	internal static void AwaitAnswer(CountryDetection detection)
+	{
 		for (int i = 0; i < 400 && !detection.done; i++)
 		{
 			Thread.Sleep(5);
@@ -305,7 +311,7 @@ public class ServiceTests
 	}
 
 	// A local geo-IP server on a free port that answers every request, for the WWW stand-in's host.
-	private static HttpListener Serve(Func<string> answer)
+	internal static HttpListener Serve(Func<string> answer)
 	{
 		for (int port = 18000 + Environment.ProcessId % 1000; ; port++)
 		{

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.WWW: a real HTTP GET started at construction; usable as a coroutine yield.
-// The environment variable UNITY_WWW_HOST (e.g. "http://127.0.0.1:8080") replaces the scheme, host and port of every URL.
+// The environment variable UNITY_WWW_HOST (e.g. "http://127.0.0.1:8080") replaces the scheme, host and port of every URL;
+// without it requests go to this machine (DEFAULT_HOST), never to the host the code names.
 using System;
 using System.Net.Http;
 using System.Text;
@@ -9,6 +10,7 @@ namespace UnityEngine
 {
     public class WWW : CustomYieldInstruction, IDisposable
     {
+        const string DEFAULT_HOST = "http://127.0.0.1:8080";
         static readonly HttpClient s_client = new HttpClient();
 
         readonly Task<byte[]> m_request;
@@ -20,12 +22,11 @@ namespace UnityEngine
         {
             this.url = url;
             string host = Environment.GetEnvironmentVariable("UNITY_WWW_HOST");
-            if (!string.IsNullOrEmpty(host))
+            if (string.IsNullOrEmpty(host))
             {
-                Uri original = new Uri(url);
-                url = host.TrimEnd('/') + original.PathAndQuery;
+                host = DEFAULT_HOST;
             }
-            m_request = Fetch(url);
+            m_request = Fetch(host.TrimEnd('/') + new Uri(url).PathAndQuery);
         }
 
         async Task<byte[]> Fetch(string address)

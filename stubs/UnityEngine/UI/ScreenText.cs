@@ -1,4 +1,5 @@
-// Stand-in for the screen: the active canvases' visible texts and buttons as text, and pointer helpers for the console and tests.
+// Stand-in for the screen: the active canvases' visible texts, buttons, toggles and pointer-handling objects as text, and pointer
+// helpers for the console and tests. A path step may pick the n-th (from 1) of same-named siblings: "Area(Clone)[2]".
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -8,7 +9,8 @@ namespace UnityEngine.UI
 {
     public static class ScreenText
     {
-        // One line per canvas, visible text and interactable button, indented by depth in the hierarchy.
+        // One line per canvas, visible text, interactable button or toggle (with its state) and object with pointer handlers (with
+        // the names of its visible images that hold no text, e.g. a level's lock, medal and cursor), indented by depth.
         public static string Describe()
         {
             StringBuilder output = new StringBuilder();
@@ -47,17 +49,26 @@ namespace UnityEngine.UI
             if (inCanvas && !inButton)
             {
                 Button button = go.GetComponent<Button>();
+                Toggle toggle = go.GetComponent<Toggle>();
                 Text text = go.GetComponent<Text>();
                 if (button != null && button.IsActive() && button.IsInteractable())
                 {
                     inButton = true;
-                    output.Append(indent).Append("[Button ").Append(path).Append(']');
-                    foreach (Text label in go.GetComponentsInChildren<Text>())
+                    output.Append(indent).Append("[Button ").Append(path).Append(']').Append(Label(go)).Append('\n');
+                }
+                else if (toggle != null && toggle.IsActive() && toggle.IsInteractable())
+                {
+                    inButton = true;
+                    output.Append(indent).Append("[Toggle ").Append(path).Append(toggle.isOn ? " on]" : " off]").Append(Label(go)).Append('\n');
+                }
+                else if (Handlers<IPointerDownHandler>(go).Count + Handlers<IPointerUpHandler>(go).Count > 0)
+                {
+                    output.Append(indent).Append("[Pointer ").Append(path).Append(']');
+                    foreach (Image image in go.GetComponentsInChildren<Image>())
                     {
-                        if (IsVisible(label))
+                        if (image.gameObject != go && image.IsActive() && image.color.a > 0f && image.GetComponentInChildren<Text>(false) == null)
                         {
-                            output.Append(' ').Append(OneLine(label.text));
-                            break;
+                            output.Append(' ').Append(image.name);
                         }
                     }
                     output.Append('\n');
@@ -70,8 +81,38 @@ namespace UnityEngine.UI
             for (int i = 0; i < t.childCount; i++)
             {
                 Transform child = t.GetChild(i);
-                Describe(child, path + "/" + child.name, depth + 1, inCanvas, inButton, output);
+                Describe(child, path + "/" + Step(child), depth + 1, inCanvas, inButton, output);
             }
+        }
+
+        // The first visible text under the object, after a space.
+        private static string Label(GameObject go)
+        {
+            foreach (Text label in go.GetComponentsInChildren<Text>())
+            {
+                if (IsVisible(label))
+                {
+                    return " " + OneLine(label.text);
+                }
+            }
+            return string.Empty;
+        }
+
+        // The object's path step: its name, with [n] when same-named siblings share it.
+        private static string Step(Transform t)
+        {
+            int index = 0;
+            int count = 0;
+            for (int i = 0; t.parent != null && i < t.parent.childCount; i++)
+            {
+                Transform sibling = t.parent.GetChild(i);
+                if (sibling.name == t.name)
+                {
+                    count++;
+                    index = sibling == t ? count : index;
+                }
+            }
+            return count > 1 ? t.name + "[" + index + "]" : t.name;
         }
 
         private static bool IsVisible(Text text)
@@ -99,7 +140,7 @@ namespace UnityEngine.UI
             }
             foreach (Transform start in starts)
             {
-                Transform found = start.name == names[0] ? Descend(start, names, 1) : null;
+                Transform found = start.name == names[0] || Step(start) == names[0] ? Descend(start, names, 1) : null;
                 if (found != null)
                 {
                     return found.gameObject;
@@ -126,7 +167,7 @@ namespace UnityEngine.UI
             for (int i = 0; i < t.childCount; i++)
             {
                 Transform child = t.GetChild(i);
-                Transform found = child.name == names[index] ? Descend(child, names, index + 1) : null;
+                Transform found = child.name == names[index] || Step(child) == names[index] ? Descend(child, names, index + 1) : null;
                 if (found != null)
                 {
                     return found;
@@ -135,16 +176,28 @@ namespace UnityEngine.UI
             return null;
         }
 
-        // Invokes the onClick of the active, interactable Button at the path.
+        // Invokes the onClick of the active, interactable Button at the path, or flips such a Toggle (raising onValueChanged).
         public static bool Click(string path)
         {
             GameObject go = FindPath(path);
             Button button = go != null ? go.GetComponent<Button>() : null;
-            if (button == null || !button.IsActive() || !button.IsInteractable())
+            Toggle toggle = go != null ? go.GetComponent<Toggle>() : null;
+            Selectable selectable = button != null ? button : toggle;
+            if (selectable == null || !selectable.IsActive() || !selectable.IsInteractable())
             {
                 return false;
             }
-            button.OnPointerClick(NewPointer(go));
+            Execute(() =>
+            {
+                if (button != null)
+                {
+                    button.OnPointerClick(NewPointer(go));
+                }
+                else
+                {
+                    toggle.isOn = !toggle.isOn;
+                }
+            });
             return true;
         }
 
@@ -169,22 +222,45 @@ namespace UnityEngine.UI
             PointerEventData data = NewPointer(go);
             for (Transform t = go.transform; t != null; t = t.parent)
             {
-                bool handled = false;
-                foreach (T handler in t.GetComponents<T>())
+                List<T> handlers = Handlers<T>(t.gameObject);
+                foreach (T handler in handlers)
                 {
-                    if (!(handler is Behaviour behaviour) || behaviour.isActiveAndEnabled)
-                    {
-                        data.pointerPress = t.gameObject;
-                        send(handler, data);
-                        handled = true;
-                    }
+                    data.pointerPress = t.gameObject;
+                    Execute(() => send(handler, data));
                 }
-                if (handled)
+                if (handlers.Count > 0)
                 {
                     return true;
                 }
             }
             return false;
+        }
+
+        // The object's handlers of that kind that are active and enabled.
+        private static List<T> Handlers<T>(GameObject go) where T : class
+        {
+            List<T> handlers = new List<T>();
+            foreach (T handler in go.GetComponents<T>())
+            {
+                if (!(handler is Behaviour behaviour) || behaviour.isActiveAndEnabled)
+                {
+                    handlers.Add(handler);
+                }
+            }
+            return handlers;
+        }
+
+        // As Unity's event system: an exception thrown by a handler is logged and the program goes on.
+        private static void Execute(Action handler)
+        {
+            try
+            {
+                handler();
+            }
+            catch (Exception exception)
+            {
+                Debug.LogException(exception);
+            }
         }
 
         private static PointerEventData NewPointer(GameObject go)

@@ -45,9 +45,12 @@ public static class Harness
 		AndroidInAppPurchaseManager.Client.Inventory.Purchases.Clear();
 		SPFacebook.Instance.Logout();
 		SPFacebook.FriendsScores.Clear();
-		UnityEngine.Apple.ReplayKit.ReplayKit.APIAvailable = false;
+		UnityEngine.Apple.ReplayKit.ReplayKit.APIAvailable = true;
 		I2.Loc.LocalizationManager.CurrentLanguage = "English";
-		Environment.SetEnvironmentVariable("UNITY_WWW_HOST", null);
+		foreach (string setting in new[] { "UNITY_WWW_HOST", "UNITY_SCREEN", "UNITY_DEVICE_MODEL", "UNITY_FB_FRIENDS" })
+		{
+			Environment.SetEnvironmentVariable(setting, null);
+		}
 	}
 
 	/// <summary>

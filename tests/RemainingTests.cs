@@ -9,11 +9,12 @@ using Xunit;
 public class RemainingTests
 {
 	[Fact]
-	public void MainMenuLoadsTheSceneByIndexAfterTheFade()
+	public void MainMenuLoadsTheSceneByIndexAfterTheFadeAndItPlays()
 	{
 		Harness.Fresh();
-		Program.Boot();
+		GameController game = Program.Boot();
 		Harness.Run(6f);
+		game.GameData.TutorialData.CompleteTutorial();
 		MainMenuScreen menu = new GameObject("MainMenu").AddComponent<MainMenuScreen>();
 
 		menu.LoadLevel(0);
@@ -21,6 +22,11 @@ public class RemainingTests
 		Assert.NotEqual("A_01", SceneManager.GetActiveScene().name);
 		Harness.Run(1f);
 		Assert.Equal("A_01", SceneManager.GetActiveScene().name);
+
+		// With no level data chosen the level fades the UI back in and plays its own data.
+		Harness.Run(4.5f);
+		Assert.True(game.CurrentLevel.Running);
+		Assert.False(game.UIController.FadePanelIsVisible());
 	}
 
 	[Fact]

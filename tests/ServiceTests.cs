@@ -196,6 +196,7 @@ public class ServiceTests
 	public void RecordingFollowsTheIntroToggleAndStopsAtTheLevelEnd()
 	{
 		SROptions.Current.SkipSplashScreens = true;
+		ReplayKit.APIAvailable = false;
 		GameController game = Boot();
 		RecordingController recording = game.RecordingController;
 		ScreenText.PointerUp("LevelSelect/Content/Zoom/Pages/Area/Level1");

@@ -1,6 +1,9 @@
-// Stand-in for Stan's Assets' SPFacebook (Facebook for Unity wrapper): local answers, no network; friends' scores come from a list tests set.
+// Stand-in for Stan's Assets' SPFacebook (Facebook for Unity wrapper): local answers, no network; friends' scores come from a list tests set
+// and from the JSON file UNITY_FB_FRIENDS names; a loaded profile image is a blank placeholder.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
 
 public enum FB_ProfileImageSize
 {
@@ -28,6 +31,10 @@ public class FB_Score
 
     public event Action<FB_Score> OnProfileImageLoaded;
 
+    // Each size's width and height in pixels, in the order of FB_ProfileImageSize.
+    private static readonly int[] s_imageSizes = { 200, 100, 50, 50 };
+    private readonly Dictionary<FB_ProfileImageSize, UnityEngine.Texture2D> m_images = new Dictionary<FB_ProfileImageSize, UnityEngine.Texture2D>();
+
     public FB_Score(string userId, string userName, int score)
     {
         UserId = userId;
@@ -35,18 +42,21 @@ public class FB_Score
         value = score;
     }
 
-    // No picture can be downloaded here: the load completes at once and leaves no image.
+    // No picture can be downloaded here: the load completes at once with a blank image of that size.
     public void LoadProfileImage(FB_ProfileImageSize size)
     {
+        m_images[size] = new UnityEngine.Texture2D { width = s_imageSizes[(int)size], height = s_imageSizes[(int)size] };
         if (OnProfileImageLoaded != null)
         {
             OnProfileImageLoaded(this);
         }
     }
 
+    // Null until that size was loaded.
     public UnityEngine.Texture2D GetProfileImage(FB_ProfileImageSize size)
     {
-        return null;
+        UnityEngine.Texture2D image;
+        return m_images.TryGetValue(size, out image) ? image : null;
     }
 }
 
@@ -56,7 +66,8 @@ public class SPFacebook
     public static string LocalUserId = "local-user";
     public static string LocalUserName = "Player";
 
-    // The friends' scores the app-scores request answers with; tests set these.
+    // The friends' scores the app-scores request answers with; tests set these. The friends of the file
+    // UNITY_FB_FRIENDS names, [{"id": "ann", "name": "Ann", "score": 33554432}, ...], are read at each request too.
     public static List<FB_Score> FriendsScores = new List<FB_Score>();
 
     public static event Action OnInitCompleteAction;
@@ -111,6 +122,16 @@ public class SPFacebook
             foreach (FB_Score score in FriendsScores)
             {
                 m_userScores[score.UserId] = score;
+            }
+            string file = Environment.GetEnvironmentVariable("UNITY_FB_FRIENDS");
+            if (!string.IsNullOrEmpty(file))
+            {
+                using JsonDocument friends = JsonDocument.Parse(File.ReadAllText(file));
+                foreach (JsonElement friend in friends.RootElement.EnumerateArray())
+                {
+                    string id = friend.GetProperty("id").GetString();
+                    m_userScores[id] = new FB_Score(id, friend.GetProperty("name").GetString(), friend.GetProperty("score").GetInt32());
+                }
             }
             m_userScores[UserId] = new FB_Score(UserId, LocalUserName, m_userScore);
         }

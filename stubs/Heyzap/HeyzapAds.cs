@@ -1,4 +1,5 @@
-// Stand-in for the Heyzap ads SDK (HeyzapAds, HZVideoAd, HZInterstitialAd): local ads that report their states through the display listener.
+// Stand-in for the Heyzap ads SDK (HeyzapAds, HZVideoAd, HZInterstitialAd): local ads that report their states through the display listener
+// and log each one.
 using System.Collections.Generic;
 
 namespace Heyzap
@@ -60,12 +61,14 @@ namespace Heyzap
     // One kind of ad (video, interstitial): fetch makes it available, show puts it on screen.
     internal class HZAdKind
     {
+        private readonly string m_name;
         private HZAdDisplayListener m_listener;
         private bool m_available;
         private bool m_fetchPending;
 
-        public HZAdKind()
+        public HZAdKind(string name)
         {
+            m_name = name;
             HeyzapAds.s_kinds.Add(this);
         }
 
@@ -114,6 +117,7 @@ namespace Heyzap
 
         internal void Report(string state)
         {
+            UnityEngine.Debug.Log("Heyzap: " + m_name + " ad " + state);
             if (m_listener != null)
             {
                 m_listener(state, HeyzapAds.DefaultTag);
@@ -123,7 +127,7 @@ namespace Heyzap
 
     public static class HZVideoAd
     {
-        private static readonly HZAdKind s_ad = new HZAdKind();
+        private static readonly HZAdKind s_ad = new HZAdKind("video");
 
         public static void SetDisplayListener(HZAdDisplayListener listener) { s_ad.SetDisplayListener(listener); }
         public static void Fetch() { s_ad.Fetch(); }
@@ -133,7 +137,7 @@ namespace Heyzap
 
     public static class HZInterstitialAd
     {
-        private static readonly HZAdKind s_ad = new HZAdKind();
+        private static readonly HZAdKind s_ad = new HZAdKind("interstitial");
 
         public static void SetDisplayListener(HZAdDisplayListener listener) { s_ad.SetDisplayListener(listener); }
         public static void Fetch() { s_ad.Fetch(); }

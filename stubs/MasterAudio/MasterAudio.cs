@@ -78,14 +78,14 @@ namespace DarkTonic.MasterAudio
             return result;
         }
 
-        // The single playlist controller, or null (with a message) when there is none or several.
+        // The first playlist controller, or null (with a message) when there is none.
         public static PlaylistController OnlyPlaylistController
         {
             get
             {
-                if (PlaylistController.s_instances.Count != 1)
+                if (PlaylistController.s_instances.Count == 0)
                 {
-                    Debug.Log("MasterAudio: expected exactly one PlaylistController, found " + PlaylistController.s_instances.Count + ".");
+                    Debug.Log("MasterAudio: there is no PlaylistController.");
                     return null;
                 }
                 return PlaylistController.s_instances[0];

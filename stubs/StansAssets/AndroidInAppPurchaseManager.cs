@@ -1,4 +1,5 @@
-// Stand-in for Stan's Assets' Android Native billing (AndroidInAppPurchaseManager and its templates): a local store that never takes money.
+// Stand-in for Stan's Assets' Android Native billing (AndroidInAppPurchaseManager and its templates): a local store that never takes money; each purchase
+// and its answer is logged.
 using System;
 using System.Collections.Generic;
 
@@ -94,6 +95,7 @@ public class AndroidInAppPurchaseManager
     // No payment can be made here: every purchase comes back unpaid, as if the user cancelled.
     public void Purchase(string sku)
     {
+        UnityEngine.Debug.Log("Billing: purchase of " + sku + " asked; answered unpaid (user cancelled)");
         Raise(ActionProductPurchased, new BillingResult(BillingResult.BILLING_RESPONSE_RESULT_USER_CANCELED, "User cancelled.", new GooglePurchaseTemplate { SKU = sku }));
     }
 

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine's Application, Screen and SystemInfo (a fixed Android phone in landscape).
+// Stand-in for UnityEngine's Application, Screen and SystemInfo (an Android phone in landscape; UNITY_SCREEN=<width>x<height>
+// and UNITY_DEVICE_MODEL set another screen and model).
 using System;
 
 namespace UnityEngine
@@ -26,13 +27,23 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get { return 1920; } }
-        public static int height { get { return 1080; } }
+        public static int width { get { return Size(0); } }
+        public static int height { get { return Size(1); } }
+
+        // Read on each use, so a test may change it.
+        static int Size(int index)
+        {
+            string size = Environment.GetEnvironmentVariable("UNITY_SCREEN");
+            return int.Parse((string.IsNullOrEmpty(size) ? "1920x1080" : size).Split('x')[index]);
+        }
     }
 
     public static class SystemInfo
     {
-        public static string deviceModel { get { return "Generic Android Phone"; } }
+        public static string deviceModel
+        {
+            get { return Environment.GetEnvironmentVariable("UNITY_DEVICE_MODEL") ?? "Generic Android Phone"; }
+        }
         public static int systemMemorySize { get { return 3072; } }
     }
 }

@@ -1,10 +1,11 @@
-// Stand-in for UnityEngine.Apple.ReplayKit: the recording state is kept in memory; no screen is recorded.
+// Stand-in for UnityEngine.Apple.ReplayKit: a device that has ReplayKit; the recording state is kept in memory and each
+// start, stop and preview is logged; no screen is recorded.
 namespace UnityEngine.Apple.ReplayKit
 {
     public static class ReplayKit
     {
-        // Whether the platform offers recording; a test may turn it on.
-        public static bool APIAvailable { get; set; }
+        // Whether the platform offers recording, as a device with ReplayKit does; a test may turn it off.
+        public static bool APIAvailable { get; set; } = true;
         public static bool isRecording { get; private set; }
         public static bool recordingAvailable { get; private set; }
         public static string lastError { get; private set; } = "";
@@ -18,6 +19,7 @@ namespace UnityEngine.Apple.ReplayKit
             }
             isRecording = true;
             recordingAvailable = false;
+            Debug.Log("ReplayKit: recording started");
             return true;
         }
 
@@ -30,11 +32,13 @@ namespace UnityEngine.Apple.ReplayKit
             }
             isRecording = false;
             recordingAvailable = true;
+            Debug.Log("ReplayKit: recording stopped");
             return true;
         }
 
         public static bool Preview()
         {
+            Debug.Log(recordingAvailable ? "ReplayKit: preview of the recording shown" : "ReplayKit: no recording to preview");
             return recordingAvailable;
         }
     }

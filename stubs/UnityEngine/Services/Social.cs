@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Social and Game Center: a local player that signs in at once; scores and achievements are kept in memory.
+// Stand-in for UnityEngine.Social and Game Center: a local player that signs in at once; scores and achievements are kept in memory;
+// each sign-in, native screen and report is logged.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
@@ -34,6 +35,7 @@ namespace UnityEngine.SocialPlatforms.Impl
         public void Authenticate(Action<bool> callback)
         {
             authenticated = true;
+            Debug.Log("Game Center: signed in as " + id);
             callback?.Invoke(true);
         }
     }
@@ -93,16 +95,19 @@ namespace UnityEngine
         public static void ShowAchievementsUI()
         {
             achievementsUIShown++;
+            Debug.Log("Game Center: achievements screen shown");
         }
 
         public static void ShowLeaderboardUI()
         {
             leaderboardUIShown++;
+            Debug.Log("Game Center: leaderboard screen shown");
         }
 
         public static void ReportScore(long score, string board, Action<bool> callback)
         {
             s_scores.Add(new Score { leaderboardID = board, value = score, userID = s_localUser.id, date = DateTime.Now });
+            Debug.Log("Game Center: score " + score + " reported to " + board);
             callback?.Invoke(true);
         }
 
@@ -115,6 +120,7 @@ namespace UnityEngine
             }
             achievement.percentCompleted = progress;
             achievement.lastReportedDate = DateTime.Now;
+            Debug.Log("Game Center: achievement " + achievementID + " at " + progress + "%");
             callback?.Invoke(true);
         }
 

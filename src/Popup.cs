@@ -5,7 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// A popup opened through UIController.ShowPopup. It slides in from the right by its own width and
-/// slides back out when closed; its close button calls Close.
+/// slides back out when closed; its close button calls Close. A Leaderboard below it is refreshed
+/// and slid in each time it opens.
 /// </summary>
 public class Popup : MonoBehaviour
 {
@@ -43,6 +44,13 @@ public class Popup : MonoBehaviour
 
 		gameObject.SetActive(true);
 		Show();
+
+		Leaderboard leaderboard = GetComponentInChildren<Leaderboard>(true);
+		if (leaderboard != null)
+		{
+			leaderboard.RefreshAndSetOut();
+			leaderboard.TransitionInWhenLoaded(duration);
+		}
 	}
 
 	public virtual void Show()

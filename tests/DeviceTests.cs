@@ -46,7 +46,7 @@ public class DeviceTests
 		Assert.True(ScreenText.PointerUp(LEVEL1));
 		Harness.Run(4f);
 		Assert.True(ScreenText.FindPath("LevelIntro/Recording").activeSelf);
-		ScreenText.FindPath("LevelIntro/Recording/Toggle").GetComponent<Toggle>().isOn = true;
+		Assert.True(ScreenText.Click("LevelIntro/Recording/Toggle"));
 		Assert.True(ScreenText.Click("LevelIntro/StartButton"));
 		Assert.True(ReplayKit.isRecording);
 

@@ -52,9 +52,6 @@ public class Ball : MonoBehaviour
 
 		m_defaultMaterial = m_collider.sharedMaterial;
 		m_defaultDrag = m_rigidBody.drag;
-
-		// The pool is filled once at boot and must outlive every level load, like its controller.
-		DontDestroyOnLoad(gameObject);
 	}
 
 	/// <summary>

@@ -38,6 +38,7 @@ public class BallController : UnityEngine.MonoBehaviour
         {
             Ball ball = UnityEngine.Object.Instantiate(ballTemplate.gameObject).GetComponent<Ball>();
             ball.Hide();
+            UnityEngine.Object.DontDestroyOnLoad(ball.gameObject);
             list.Add(ball);
         }
     }

@@ -70,7 +70,7 @@ public class RotationComponent : InteractiveElement
 	{
 		// Torque is applied on every step, so at rest the element presses against one hinge limit.
 		float currentRotationForce = m_rotatingTowardsTarget ? m_rotationForce : -m_rotationForce;
-		Vector3 rotationForceVector = ElementAxis.CalculateForceVector(currentRotationForce, ElementAxis.Axis.ZAxis);
+		Vector3 rotationForceVector = ElementAxis.CalculateForceVector(currentRotationForce, m_rotationAxis);
 		// Acceleration mode ignores mass, so m_rotationForce behaves the same for any rigidbody
 		// mass.
 		m_rigidBody.AddTorque(rotationForceVector, ForceMode.Acceleration);

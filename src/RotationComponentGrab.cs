@@ -24,7 +24,7 @@ public class RotationComponentGrab : MonoBehaviour
 	/// </summary>
 	protected void FixedUpdate()
 	{
-		Vector3 rotationForceVector = ElementAxis.CalculateForceVector(-m_rotationForce, ElementAxis.Axis.ZAxis);
+		Vector3 rotationForceVector = ElementAxis.CalculateForceVector(-m_rotationForce, m_rotationAxis);
 		// Acceleration mode ignores mass, so the torque does not depend on how heavy the rigidbody
 		// is.
 		m_rigidBody.AddTorque(rotationForceVector, ForceMode.Acceleration);

@@ -20,7 +20,7 @@ public class SlidingElement : InteractiveElement
 
 	public override PrefabResource[] AudioResources()
 	{
-		return new PrefabResource[] { SRResources.Prefabs.Audio.DynamicSoundGroups.Flipper };
+		return new PrefabResource[] { SRResources.Prefabs.Audio.DynamicSoundGroups.ElementSlide, SRResources.Prefabs.Audio.DynamicSoundGroups.ElementSlideBack };
 	}
 	
 	protected override void OnElementTypeChanged()

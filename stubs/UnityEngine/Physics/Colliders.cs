@@ -3,6 +3,10 @@ namespace UnityEngine
 {
     public class PhysicMaterial : Object
     {
+        // Unity's defaults, also used where a collider has no material.
+        public float bounciness { get; set; }
+        public float dynamicFriction { get; set; } = 0.6f;
+
         public PhysicMaterial()
         {
         }
@@ -66,6 +70,24 @@ namespace UnityEngine
         {
             Bounds b = bounds;
             return Vector3.Max(b.min, Vector3.Min(b.max, position));
+        }
+
+        // The outward normal of the face of the collider's box nearest to a point inside it.
+        internal virtual Vector3 Outward(Vector3 position)
+        {
+            LocalBox(out Vector3 center, out Vector3 size);
+            Vector3 local = transform.InverseTransformPoint(position) - center;
+            int nearest = 0;
+            for (int axis = 1; axis < 3; axis++)
+            {
+                if (size[axis] * 0.5f - Mathf.Abs(local[axis]) < size[nearest] * 0.5f - Mathf.Abs(local[nearest]))
+                {
+                    nearest = axis;
+                }
+            }
+            Vector3 normal = Vector3.zero;
+            normal[nearest] = local[nearest] < 0f ? -1f : 1f;
+            return transform.TransformDirection(normal);
         }
 
         public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
@@ -146,6 +168,12 @@ namespace UnityEngine
             Vector3 offset = position - WorldCenter;
             float r = WorldRadius;
             return offset.magnitude <= r ? position : WorldCenter + offset.normalized * r;
+        }
+
+        internal override Vector3 Outward(Vector3 position)
+        {
+            Vector3 offset = position - WorldCenter;
+            return offset.sqrMagnitude > 0f ? offset.normalized : Vector3.up;
         }
 
         internal override bool Hit(Vector3 origin, Vector3 direction, out float distance, out Vector3 normal)

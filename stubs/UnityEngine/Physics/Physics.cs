@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Physics: fixed-step integration, overlap events (triggers, collisions) and raycasts.
+// Stand-in for UnityEngine.Physics: fixed-step integration, overlap events (triggers, collisions), solid contacts of spheres and raycasts.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -27,6 +27,8 @@ namespace UnityEngine
 
         // Layer pairs that neither collide nor trigger (Unity's layer collision matrix, all on by default).
         static readonly bool[,] s_ignoredLayers = new bool[32, 32];
+
+        static readonly PhysicMaterial s_defaultMaterial = new PhysicMaterial();
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
@@ -86,8 +88,9 @@ namespace UnityEngine
             return near >= 0f && near <= far;
         }
 
-        // One fixed step: integrate every active body, then send trigger and collision messages for
-        // pairs that touch, where at least one side has a rigidbody.
+        // One fixed step: integrate every active body, push moving spheres out of the solid colliders
+        // they touch, then send trigger and collision messages for pairs that touch, where at least one
+        // side has a rigidbody.
         internal static void FixedStep(float dt)
         {
             foreach (Rigidbody body in Object.FindObjectsOfType<Rigidbody>())
@@ -110,6 +113,7 @@ namespace UnityEngine
             }
 
             var touching = new Dictionary<(Collider, Collider), bool>();
+            var contacts = new List<(SphereCollider, Rigidbody, Collider, Rigidbody)>();
             for (int i = 0; i < colliders.Count; i++)
             {
                 for (int j = i + 1; j < colliders.Count; j++)
@@ -127,6 +131,23 @@ namespace UnityEngine
                         continue;
                     }
                     touching[Key(colliders[i], colliders[j])] = trigger;
+                    if (!trigger && MovingSphere(colliders[i], a))
+                    {
+                        contacts.Insert(MovingSphere(colliders[j], b) ? 0 : contacts.Count, ((SphereCollider)colliders[i], a, colliders[j], b));
+                    }
+                    else if (!trigger && MovingSphere(colliders[j], b))
+                    {
+                        contacts.Add(((SphereCollider)colliders[j], b, colliders[i], a));
+                    }
+                }
+            }
+            // Unity's default of 6 solver passes; contacts of two moving spheres come first, so that each
+            // pass ends with the spheres out of the scenery.
+            for (int pass = 0; pass < 6; pass++)
+            {
+                foreach (var (sphere, body, other, otherBody) in contacts)
+                {
+                    Push(sphere, body, other, otherBody);
                 }
             }
 
@@ -150,6 +171,54 @@ namespace UnityEngine
                     Notify(pair.Key.Item1, pair.Key.Item2, pair.Value, "Exit");
                 }
             }
+        }
+
+        static bool MovingSphere(Collider collider, Rigidbody body)
+        {
+            return collider is SphereCollider && body != null && !body.isKinematic;
+        }
+
+        // Solid contact of a moving sphere: it is pushed out of the other collider along the normal and
+        // loses its speed into the surface, relative to the other body's velocity at the contact; it
+        // bounces by the larger bounciness and its slip is rubbed off by the mean friction, which sets
+        // it rolling (a solid sphere). Two moving spheres share the push and the change, the upper one
+        // (against gravity) taking more, so that a pile does not press its lowest balls into the scenery.
+        static void Push(SphereCollider sphere, Rigidbody body, Collider other, Rigidbody otherBody)
+        {
+            Vector3 center = sphere.WorldCenter;
+            float radius = sphere.WorldRadius;
+            Vector3 contact = other.ClosestPoint(center);
+            float distance = (center - contact).magnitude;
+            if (distance >= radius)
+            {
+                return;
+            }
+            Vector3 normal = distance > 1e-6f ? (center - contact) / distance : other.Outward(center);
+            float mine = MovingSphere(other, otherBody) ? 0.5f + 0.5f * Vector3.Dot(normal, -gravity.normalized) : 1f;
+            Vector3 relative = body.velocity - (otherBody != null ? otherBody.PointVelocity(contact) : Vector3.zero);
+            float into = Mathf.Min(Vector3.Dot(relative, normal), 0f);
+            PhysicMaterial own = sphere.sharedMaterial ?? s_defaultMaterial;
+            PhysicMaterial their = other.sharedMaterial ?? s_defaultMaterial;
+            Vector3 change = normal * (-into * (1f + Mathf.Max(own.bounciness, their.bounciness)));
+            Vector3 rub = (relative - normal * into + Vector3.Cross(body.angularVelocity, -normal * radius)) * (-2f / 7f);
+            float most = change.magnitude * (own.dynamicFriction + their.dynamicFriction) / 2f;
+            if (rub.magnitude > most)
+            {
+                rub = rub.normalized * most;
+            }
+            Vector3 spin = Vector3.Cross(rub, normal) / (0.4f * radius);
+            Move(body, normal * (radius - distance), change + rub, spin, mine);
+            if (mine < 1f)
+            {
+                Move(otherBody, normal * (distance - radius), -change - rub, spin, 1f - mine);
+            }
+        }
+
+        static void Move(Rigidbody body, Vector3 push, Vector3 velocity, Vector3 spin, float share)
+        {
+            body.transform.position += push * share;
+            body.velocity += velocity * share;
+            body.angularVelocity += spin * share;
         }
 
         static (Collider, Collider) Key(Collider a, Collider b)

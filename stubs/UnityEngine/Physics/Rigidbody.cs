@@ -168,6 +168,14 @@ namespace UnityEngine
             }
         }
 
+        // The velocity of a world point moving with the body, which turns about its joint's anchor or its position.
+        internal Vector3 PointVelocity(Vector3 point)
+        {
+            Joint joint = GetComponent<Joint>();
+            Vector3 pivot = joint != null && joint.connectedBody == null ? transform.TransformPoint(joint.anchor) : transform.position;
+            return m_velocity + Vector3.Cross(m_angularVelocity, point - pivot);
+        }
+
         static Vector3 Freeze(Vector3 v, RigidbodyConstraints c, RigidbodyConstraints x, RigidbodyConstraints y, RigidbodyConstraints z)
         {
             return new Vector3((c & x) != 0 ? 0f : v.x, (c & y) != 0 ? 0f : v.y, (c & z) != 0 ? 0f : v.z);

@@ -47,10 +47,12 @@ public static class Harness
 		SPFacebook.FriendsScores.Clear();
 		UnityEngine.Apple.ReplayKit.ReplayKit.APIAvailable = true;
 		I2.Loc.LocalizationManager.CurrentLanguage = "English";
-		foreach (string setting in new[] { "UNITY_WWW_HOST", "UNITY_SCREEN", "UNITY_DEVICE_MODEL", "UNITY_FB_FRIENDS" })
+		foreach (string setting in new[] { "UNITY_SCREEN", "UNITY_DEVICE_MODEL", "UNITY_FB_FRIENDS" })
 		{
 			Environment.SetEnvironmentVariable(setting, null);
 		}
+		// The boot's country lookup goes to a port no server answers on, whatever runs on the default one.
+		Environment.SetEnvironmentVariable("UNITY_WWW_HOST", "http://127.0.0.1:1");
 	}
 
 	/// <summary>

@@ -87,13 +87,26 @@ public class AreaLevelButton : MonoBehaviour, IPointerUpHandler
         // Refresh on reset so the medal, lock and cursor match the reset progress.
         levelData.OnReset += Refresh;
 
-        LevelData.OnLevelNameRefreshed += () =>
-        {
-            m_nameText.text = levelData.Name;
-        };
+        LevelData.OnLevelNameRefreshed += RefreshLevelName;
         RefreshLevelNameFontSize();
 
         SROptions.OnLanguageChanged += RefreshLevelNameFontSize;
+    }
+
+    protected void OnDestroy()
+    {
+        // The level data and the events outlive this button.
+        if (m_levelData != null)
+        {
+            m_levelData.OnReset -= Refresh;
+            LevelData.OnLevelNameRefreshed -= RefreshLevelName;
+            SROptions.OnLanguageChanged -= RefreshLevelNameFontSize;
+        }
+    }
+
+    private void RefreshLevelName()
+    {
+        m_nameText.text = m_levelData.Name;
     }
 
     private void RefreshLevelNameFontSize()

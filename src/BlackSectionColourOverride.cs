@@ -21,6 +21,11 @@ public class BlackSectionColourOverride : MonoBehaviour
     Level.OnLevelInit += HandleLevelInit;
   }
 
+  protected void OnDestroy()
+  {
+    Level.OnLevelInit -= HandleLevelInit;
+  }
+
   void HandleLevelInit( Level level )
   {
     RefreshColour();

@@ -14,6 +14,11 @@ public class BlackSectionImageOverride : MonoBehaviour
     Level.OnLevelInit += HandleLevelInit;
   }
 
+  protected void OnDestroy()
+  {
+    Level.OnLevelInit -= HandleLevelInit;
+  }
+
   void HandleLevelInit( Level level )
   {
     RefreshImage();

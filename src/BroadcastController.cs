@@ -62,6 +62,14 @@ public class BroadcastController : MonoBehaviour {
     BroadcastSystem.OnBroadcastError += HandleBroadcastError; 
     RefreshSettings();
   }
+
+  protected void OnDestroy()
+  {
+    BroadcastSystem.OnBroadcastStart -= HandleBroadcastStartComplete;
+    BroadcastSystem.OnBroadcastStop -= HandleBroadcastStopComplete;
+    BroadcastSystem.OnBroadcastError -= HandleBroadcastError;
+    BroadcastSystem.OnBroadcastSetup -= ShowCountdownAndThenStart;
+  }
   #endregion
 
   #region Methods

@@ -209,5 +209,7 @@ public class CountryDetection : MonoBehaviour
 					}
 				}
 			}
+
+		www.Dispose();
 		}
 	}

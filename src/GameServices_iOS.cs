@@ -149,9 +149,13 @@ public class GameServices_iOS : IGameServices
     private void _ShowLeaderboard(string leaderboard)
     {
         // An empty id means no leaderboard is pending.
-        if (!string.IsNullOrEmpty(leaderboard))
+        if (leaderboard == ALL_LEADERBOARDS)
         {
             Social.ShowLeaderboardUI();
+        }
+        else if (!string.IsNullOrEmpty(leaderboard))
+        {
+            GameCenterPlatform.ShowLeaderboardUI(leaderboard, TimeScope.AllTime);
         }
         // Clearing it means later score reports find an empty id and open no screen.
         Reset();
@@ -192,8 +196,8 @@ public class GameServices_iOS : IGameServices
     }
 
     /// <summary>
-    /// On success, stored scores and achievements are sent before the sign-in callback runs. On
-    /// failure, the pending leaderboard is dropped.
+    /// On success, stored scores and achievements are sent and a pending leaderboard is shown
+    /// before the sign-in callback runs. On failure, the pending leaderboard is dropped.
     /// </summary>
     private void HandleAuthenticationComplete(bool success)
     {
@@ -201,6 +205,7 @@ public class GameServices_iOS : IGameServices
         {
             SubmitScores();
             SubmitAchievements();
+            _ShowLeaderboard( m_leaderboardToShow );
 
             if (m_onSignInSuceeded != null)
             {

@@ -71,6 +71,17 @@ public class GoldLevelUnlockAnimation : MonoBehaviour
         SROptions.Current.OnLockedLevelsCanBeAccessed += HandleLockedLevelsCanBeAccessedChanged;
     }
 
+    protected void OnDestroy()
+    {
+        // The level data and the options outlive this button.
+        if (m_levelData != null)
+        {
+            m_levelData.OnLevelUnlocked -= HandleOnLevelUnlocked;
+            m_levelData.OnReset -= Hide;
+            SROptions.Current.OnLockedLevelsCanBeAccessed -= HandleLockedLevelsCanBeAccessedChanged;
+        }
+    }
+
     public void Show(float animDelay)
     {
         // Plays at most once per unlock.

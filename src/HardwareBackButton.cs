@@ -42,7 +42,8 @@ static void Init()
 		if (processInput) 
 		{
 			// Listeners run in registration order, and the first to return true stops the rest.
-			if (InputManager.ActiveDevice.GetControl(InControl.InputControlType.Back).IsPressed || InputManager.ActiveDevice.GetControl(InControl.InputControlType.Action2).IsPressed || Input.GetKeyDown(KeyCode.Escape))
+			// A held button counts once, on the frame it goes down, as the Escape key does.
+			if (InputManager.ActiveDevice.GetControl(InControl.InputControlType.Back).WasPressed || InputManager.ActiveDevice.GetControl(InControl.InputControlType.Action2).WasPressed || Input.GetKeyDown(KeyCode.Escape))
 			{
 				foreach(Pressed p in s_listeners)
 				{

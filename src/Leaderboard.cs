@@ -215,19 +215,20 @@ public class Leaderboard : MonoBehaviour
     /// </summary>
     public void RefreshAndSetOut()
     {
+        // If it's not initialised
+        if (!m_initialised)
+        {
+            // Do this first. Needs to happen before the screen is displaced, as Initialise takes
+            // the root's position as the on-screen one
+            Initialise();
+        }
+
         // Set off screen
         m_transitionRoot.anchoredPosition = m_out;
 
         // If facebook is available
         if (FacebookStartup.CurrentCountryAllowsFacebook())
         {
-            // If it's not initialised
-            if (!m_initialised)
-            {
-                // Do this first. Needs to happen after screen is displaced
-                Initialise();
-            }
-
             // Initialise facebook
             m_pendingRefresh = true;
             // m_pendingRefresh stays true until the data refresh completes, holding back any

@@ -132,6 +132,7 @@ public class LeaderboardPlayerData
             Reset(facebookUserId == SPFacebook.Instance.UserId ? LocalizationManager.GetTermTranslation("YOU") : data.UserName, data.value);
 
             // Request the profile image
+            data.OnProfileImageLoaded -= HandleProfileImageLoaded;
             data.OnProfileImageLoaded += HandleProfileImageLoaded;
             data.LoadProfileImage(FB_ProfileImageSize.square);
         }

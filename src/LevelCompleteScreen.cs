@@ -220,18 +220,24 @@ public class LevelCompleteScreen : GameScreen
 	public void NextLevel()
 	{
 		if(!m_transitioningOut){
+			// GotoLevel plays the pressed sound itself.
 			if (m_nextLevel != null) {
 				GotoLevel(m_nextLevel);
 			} else if (m_nextArea != null) {
 				GotoLevelSelectScreen(m_nextArea);
-			}
 
-			MasterAudio.PlaySound(AudioController.Pressed);
+				MasterAudio.PlaySound(AudioController.Pressed);
+			}
 		}
 	}
 
 	public void GotoMainMenu()
 	{
+		// Ignores taps and back presses once a transition out has started.
+		if (m_transitioningOut) {
+			return;
+		}
+
 		LevelAreaData resetAreaTo = null;
 
 		// After a gold boss level, level select scrolls to the following area. Otherwise null is

@@ -52,7 +52,7 @@ public class LevelSelectLevelButtonAnimation
     public void ShowTextBox()
     {
         m_textBox.GetComponent<RectTransform>().sizeDelta = m_showTextBoxSize;
-        m_text.SetAlpha(1);
+        m_text.SetAlpha(m_showTextAlpha);
     }
 
 
@@ -78,7 +78,7 @@ public class LevelSelectLevelButtonAnimation
     {
         // The text fades in during the second half only. With 0.75 s it fades from 0.375 s to 0.75
         // s while the box widens throughout.
-        m_text.DOFade(1, 0.5f * duration).SetDelay(0.5f * duration);
+        m_text.DOFade(m_showTextAlpha, 0.5f * duration).SetDelay(0.5f * duration);
         m_textBox.DOSizeDelta(m_showTextBoxSize, duration);
     }
 }

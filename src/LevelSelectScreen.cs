@@ -105,6 +105,14 @@ public class LevelSelectScreen : GameScreen
         }
     }
 
+    protected void OnDestroy()
+    {
+        if (m_idleTransition != null)
+        {
+            m_idleTransition.Release();
+        }
+    }
+
     protected void Update()
     {
         m_idleTransition.Update();

@@ -69,6 +69,14 @@ public class LevelSelectScreenIdleAnimation
 		}
 	}
 
+	/// <summary>
+	/// Called when the screen is destroyed: the area event outlives it.
+	/// </summary>
+	public void Release()
+	{
+		LevelAreaData.OnAreaNameRefreshed -= RefreshAreaTitleText;
+	}
+
 	private void RefreshAreaTitleText()
 	{
 		m_areaTitleText.text = GameController.Instance.GameData.Areas[m_scrollController.Page].Name;

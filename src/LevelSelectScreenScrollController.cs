@@ -181,6 +181,8 @@ public class LevelSelectScreenScrollController : MonoBehaviour
 	{
 		if (pageIndex != Page)
 		{
+			// A page tween still playing would fight the new one over the position.
+			StopAutomaticMovement();
 			StartTweenToPage(pageIndex);
 			// Resets idle right away, so the title and buttons fade out before the tween is first
 			// seen playing.

@@ -77,6 +77,15 @@ public static class Harness
 		((Level.LevelEvent)onLevelEnd.GetValue(null))(level);
 	}
 
+	/// <summary>
+	/// How many handlers of an event (static when owner is null) belong to a destroyed object.
+	/// </summary>
+	public static int DestroyedHandlers(Type type, object owner, string eventName)
+	{
+		Delegate handlers = (Delegate)type.GetField(eventName, BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+		return handlers == null ? 0 : Array.FindAll(handlers.GetInvocationList(), h => h.Target is UnityEngine.Object o && o == null).Length;
+	}
+
 	public static void Set(object target, string field, object value)
 	{
 		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);

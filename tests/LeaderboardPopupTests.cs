@@ -24,8 +24,12 @@ public class LeaderboardPopupTests
 		Program.Boot();
 		Harness.Run(5f);
 
+		// The board is set off screen as the popup opens, the first time too, and slides in.
+		RectTransform board = (RectTransform)ScreenText.FindPath("Popups/Leaderboard/Board").transform;
 		Assert.True(ScreenText.Click("LevelSelect/Content/Buttons/LeaderboardButton"));
+		Assert.Equal(800f, board.anchoredPosition.x);
 		Harness.Run(1f);
+		Assert.Equal(0f, board.anchoredPosition.x);
 		Assert.Equal(new[] { "You 1 0 1 0" }, Rows());
 
 		Assert.True(ScreenText.Click(BOARD + "/FacebookLogin"));

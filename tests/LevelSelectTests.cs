@@ -229,10 +229,34 @@ public class LevelSelectTests
 		Assert.False(Active("Popups/Info"));
 		Assert.False(EngineLoop.QuitRequested);
 
+		// A controller's Back button held down counts once: it closes the popup and does not quit.
+		ScreenText.Click("LevelSelect/Content/Buttons/InfoButton");
+		Harness.Run(1f);
+		InControl.InputControl back = InControl.InputManager.ActiveDevice.GetControl(InControl.InputControlType.Back);
+		back.SetValue(1f);
+		Harness.Run(1f);
+		back.SetValue(0f);
+		Assert.False(Active("Popups/Info"));
+		Assert.False(EngineLoop.QuitRequested);
+
 		Drag(-30f, -31f);
 		Assert.Equal(-1080f, pages.anchoredPosition.y, 1);
 		Input.PressKey(KeyCode.Escape);
 		Harness.Run(0f);
 		Assert.True(EngineLoop.QuitRequested);
+	}
+
+	[Fact]
+	public void DestroyedLevelButtonsLeaveTheEventsOfTheDataThatOutlivesThem()
+	{
+		Boot();
+		LevelData goldRun = GameController.Instance.GameData.Areas[0].Levels[5];
+		UnityEngine.Object.Destroy(ScreenText.FindPath("LevelSelect"));
+		Harness.Run(0.1f);
+
+		Assert.Equal(0, Harness.DestroyedHandlers(typeof(LevelData), goldRun, "OnReset"));
+		Assert.Equal(0, Harness.DestroyedHandlers(typeof(LevelData), goldRun, "OnLevelUnlocked"));
+		Assert.Equal(0, Harness.DestroyedHandlers(typeof(SROptions), null, "OnLanguageChanged"));
+		Assert.Equal(0, Harness.DestroyedHandlers(typeof(SROptions), SROptions.Current, "OnLockedLevelsCanBeAccessed"));
 	}
 }

@@ -121,6 +121,25 @@ public class ServiceTests
 		Assert.Empty(Achievements());
 	}
 
+	[Fact]
+	public void ALeaderboardAskedForOpensThatBoardAlsoAfterSigningIn()
+	{
+		GameServices_iOS services = new GameServices_iOS();
+		services.Initialise(new LeaderboardBase[0], new Achievement[0], null, null, null);
+		services.SignIn();
+		services.ShowLeaderboard("board");
+		Assert.Equal("board", Social.leaderboardUIShownID);
+		services.ShowAllLeaderboards();
+		Assert.Null(Social.leaderboardUIShownID);
+
+		// Signed out, with no score to report: the board opens once sign-in succeeds.
+		SignOut();
+		int shown = Social.leaderboardUIShown;
+		services.ShowLeaderboard("board");
+		Assert.Equal(shown + 1, Social.leaderboardUIShown);
+		Assert.Equal("board", Social.leaderboardUIShownID);
+	}
+
 	private class TestBoard : LeaderboardBase
 	{
 		public TestBoard(IGameServices services) : base("board", services)

@@ -23,6 +23,13 @@ namespace UnityEngine.SocialPlatforms
     {
         long value { get; set; }
     }
+
+    public enum TimeScope
+    {
+        Today,
+        Week,
+        AllTime
+    }
 }
 
 namespace UnityEngine.SocialPlatforms.Impl
@@ -67,6 +74,12 @@ namespace UnityEngine.SocialPlatforms.GameCenter
             achievementBannerShown = value;
         }
 
+        // The screen of one leaderboard.
+        public static void ShowLeaderboardUI(string leaderboardID, TimeScope timeScope)
+        {
+            Social.ShowLeaderboardScreen(leaderboardID);
+        }
+
         public static void ResetAllAchievements(Action<bool> callback)
         {
             Social.s_achievements.Clear();
@@ -98,10 +111,19 @@ namespace UnityEngine
             Debug.Log("Game Center: achievements screen shown");
         }
 
+        // The board of the last leaderboard screen shown; null for the screen of all leaderboards.
+        public static string leaderboardUIShownID { get; private set; }
+
         public static void ShowLeaderboardUI()
         {
+            ShowLeaderboardScreen(null);
+        }
+
+        internal static void ShowLeaderboardScreen(string leaderboardID)
+        {
             leaderboardUIShown++;
-            Debug.Log("Game Center: leaderboard screen shown");
+            leaderboardUIShownID = leaderboardID;
+            Debug.Log("Game Center: leaderboard screen shown" + (leaderboardID == null ? "" : " for " + leaderboardID));
         }
 
         public static void ReportScore(long score, string board, Action<bool> callback)

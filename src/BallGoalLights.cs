@@ -16,7 +16,7 @@ public class BallGoalLights : UnityEngine.MonoBehaviour
     protected void Awake()
     {
         m_animationTimer = gameObject.AddComponent<Timer>();
-        // After 3 seconds the flashing stops and every light is switched off.
+        // After 3 seconds the flashing stops and only the lights of balls already in the goal stay on.
         m_animationTimer.Reset(3.0f, false, true, StopAnimation);
 
         m_lightMeshes.ForEach(delegate(UnityEngine.MeshRenderer lightMesh)
@@ -71,8 +71,8 @@ public class BallGoalLights : UnityEngine.MonoBehaviour
     {
         if(m_numLightsOn < m_lightMeshes.Count)
         {
-            // A real arrival ends the flashing, which switches every light off before the next one
-            // turns on, so earlier lit lights are also cleared.
+            // A real arrival ends the flashing, which puts the lights back to the arrivals so far
+            // before the next one turns on.
             if(m_animationTimer.IsRunning)
             {
                 StopAnimation();
@@ -111,6 +111,11 @@ public class BallGoalLights : UnityEngine.MonoBehaviour
             {
                 TurnOff(lightMesh);
             });
+        // The lights of the balls already in the goal stay on.
+        for (int i = 0; i < m_numLightsOn; ++i)
+        {
+            TurnOn(m_lightMeshes[i]);
+        }
 
         m_animationTimer.StopTimer();
     }

@@ -17,6 +17,7 @@ public class EndOfLevelSequence
     private float m_defaultFieldOfView;
     private Quaternion m_defaultRotation = Quaternion.identity;
     private bool m_sequenceActive = false;
+    private int m_sequenceCount = 0;
 
     public EndOfLevelSequence(LevelCameras cameras)
     {
@@ -66,8 +67,16 @@ public class EndOfLevelSequence
             m_sequenceActive = true;
 
             // Restores after MAX_SEQUENCE_TIME seconds if nothing restored sooner; once ended,
-            // this call does nothing because of the active check.
-            Timer.DelayedCall(MAX_SEQUENCE_TIME, StartTransitionBackAfterMaxDelay);
+            // this call does nothing because of the active check, nor once a later sequence has
+            // started.
+            int sequence = ++m_sequenceCount;
+            Timer.DelayedCall(MAX_SEQUENCE_TIME, () =>
+            {
+                if (sequence == m_sequenceCount)
+                {
+                    StartTransitionBackAfterMaxDelay();
+                }
+            });
         }
     }
 

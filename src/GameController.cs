@@ -112,10 +112,15 @@ public class GameController : MonoBehaviour
 	protected void Awake()
 	{
 		// The first instance stays the singleton, and DontDestroyOnLoad keeps it across scene
-		// loads.
+		// loads. A later one, such as that of a reloaded scene, is destroyed with its object.
 		if (s_instance == null)
 		{
 			s_instance = this;
+		}
+		else if (s_instance != this)
+		{
+			Destroy(gameObject);
+			return;
 		}
 
 		DontDestroyOnLoad(gameObject);

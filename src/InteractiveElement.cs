@@ -97,8 +97,11 @@ public abstract class InteractiveElement : BaseBehavior
 
     protected virtual void OnDestroy()
     {
-        // This assumes Start has already run; otherwise m_controller is still null.
-        m_controller.UnRegister(this);
+        // m_controller is still null when the element is destroyed before its Start.
+        if (m_controller != null)
+        {
+            m_controller.UnRegister(this);
+        }
     }
 
     protected void CreateClickableChild(Mesh sourceMesh, Vector3 pos, Quaternion rot, Vector3 scale)

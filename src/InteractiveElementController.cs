@@ -37,6 +37,15 @@ public class InteractiveElementController : MonoBehaviour
         PauseScreen.OnPauseToggled += OnPauseToggled;
     }
 
+    protected void OnDestroy()
+    {
+        Level.OnCountdownStart -= HandleOnCountdownStart;
+        Level.OnLevelEnd -= HandleLevelEnd;
+        Level.OnLevelReset -= HandleLevelReset;
+
+        PauseScreen.OnPauseToggled -= OnPauseToggled;
+    }
+
     private void OnPauseToggled(bool paused)
     {
         if (paused)

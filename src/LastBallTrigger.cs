@@ -63,6 +63,15 @@ public class LastBallTrigger : MonoBehaviour {
 		}
 	}
 
+	protected void OnTriggerExit(Collider collider)
+	{
+		var ball = collider.GetComponent<Ball>();
+		if( ball != null )
+		{
+			GameController.Instance.LastBallTriggerController.BallLeftTrigger( ball, this );
+		}
+	}
+
 	public bool BallIsGoingToReachTheGoal( Ball ball )
 	{
 		// With neither condition enabled, any ball in the trigger counts as reaching the goal.

@@ -39,7 +39,7 @@ public class LastBallTriggerController : MonoBehaviour
 	public void TryTriggerEndOfLevelSequence( Ball ball, LastBallTrigger trigger )
 	{
 		// OnTriggerStay repeats every physics step, so a ball keeps the first trigger it was
-		// recorded with.
+		// recorded with until it leaves that trigger.
 		if( !m_ballsInTriggers.ContainsKey( ball ) )
 		{
 			m_ballsInTriggers.Add( ball, trigger );
@@ -54,6 +54,16 @@ public class LastBallTriggerController : MonoBehaviour
 			// Set after starting so later stays in the same level cannot start it again; only a
 			// level reset clears it.
 			m_triggeredEndSequence = true;
+		}
+	}
+
+	public void BallLeftTrigger( Ball ball, LastBallTrigger trigger )
+	{
+		// A ball that rolls out of its trigger no longer counts towards that trigger's goal.
+		LastBallTrigger recordedTrigger;
+		if( m_ballsInTriggers.TryGetValue( ball, out recordedTrigger ) && recordedTrigger == trigger )
+		{
+			m_ballsInTriggers.Remove( ball );
 		}
 	}
 

@@ -19,6 +19,8 @@ public class LevelAudio : MonoBehaviour
     /// </summary>
     private Dictionary<string, PrefabResource> m_groups = new Dictionary<string, PrefabResource>();
 
+    private Tweener m_levelFxFadeTweener = null;
+
     private const float LEVEL_FX_FADE_DURATION = 1f;
     private const string LEVEL_FX_VOL_PARAMER_NAME = "LevelFxVolume";
     private const string LEVEL_FX_PITCH_PARAMER_NAME = "LevelFxPitch";
@@ -164,6 +166,11 @@ public class LevelAudio : MonoBehaviour
     {
         var levelFxBus = FindBus(m_soundGroupCreator, "LevelFx");
         var levelFxMixer = levelFxBus.mixerChannel.audioMixer;
+        // A fade still running from the level end would drive the volume back down.
+        if (m_levelFxFadeTweener != null)
+        {
+            m_levelFxFadeTweener.Kill();
+        }
         // Volume is in decibels: 0 is unity gain, undoing the fade to -80 done at level end.
         SetMixerVolume(levelFxMixer, LEVEL_FX_VOL_PARAMER_NAME, 0f);
         SetMixerVolume(levelFxMixer, LEVEL_FX_PITCH_PARAMER_NAME, 1f);
@@ -176,7 +183,7 @@ public class LevelAudio : MonoBehaviour
 
         // Fades LevelFx to -80 dB, effectively silent, over one second; unscaled time keeps the
         // fade running while the game is slowed or paused.
-        DOTween.To(
+        m_levelFxFadeTweener = DOTween.To(
             () => { return MixerVolume(levelFxMixer, LEVEL_FX_VOL_PARAMER_NAME); },
             (vol) => { SetMixerVolume(levelFxMixer, LEVEL_FX_VOL_PARAMER_NAME, vol); },
             -80.0f, 1f).SetUpdate(true);

@@ -97,15 +97,14 @@ public class LevelCamera : MonoBehaviour
     }
 
     /// <summary>
-    /// Aims at a point along the other camera's forward vector as if it were a world position, not
-    /// at a point in front of that camera.
+    /// Tweens to the other camera's position, rotation and field of view.
     /// </summary>
     public void TweenToMatch(LevelCamera other, float duration, Action tweenCompleteCallback)
     {
         var otherCamera = other.m_activeCamera;
         
         TweenCameraTo(m_activeCamera,
-            otherCamera.transform.forward,
+            otherCamera.transform.rotation,
             otherCamera.transform.position,
             otherCamera.fieldOfView,
             duration, false, tweenCompleteCallback);
@@ -156,8 +155,8 @@ public class LevelCamera : MonoBehaviour
     }
 
     /// <summary>
-    /// The callback is cleared after invoking, so a callback that starts a new tween has its own
-    /// callback cleared too.
+    /// The callback is cleared before invoking, so a callback that starts a new tween keeps that
+    /// tween's own callback.
     /// </summary>
     private void OnTweenComplete()
     {
@@ -165,8 +164,9 @@ public class LevelCamera : MonoBehaviour
 
         if (m_tweenCompleteCallback != null)
         {
-            m_tweenCompleteCallback();
+            Action callback = m_tweenCompleteCallback;
             m_tweenCompleteCallback = null;
+            callback();
         }
     }
 

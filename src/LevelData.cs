@@ -121,7 +121,11 @@ public class LevelData : BaseScriptableObject
     private void Reset()
     {
         m_lock.Refresh();
-        OnReset();
+
+        if (OnReset != null)
+        {
+            OnReset();
+        }
     }
 
     public bool IsBossLevel()
@@ -143,7 +147,10 @@ public class LevelData : BaseScriptableObject
         if (wasLocked && !m_lock.Locked)
         {
             // Raised only on the transition from locked to unlocked, not on every completion.
-            OnLevelUnlocked(this);
+            if (OnLevelUnlocked != null)
+            {
+                OnLevelUnlocked(this);
+            }
         }
     }
 

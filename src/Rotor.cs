@@ -64,7 +64,7 @@ public class Rotor : MonoBehaviour
 	protected void Update()
 	{
 		float normalisedAngle = transform.localRotation.eulerAngles.y;
-		float diff = Mathf.Abs(((normalisedAngle - m_lastPlayRotation + 180 ) % 360.0f) - 180 );
+		float diff = Mathf.Abs(Mathf.Repeat(normalisedAngle - m_lastPlayRotation + 180, 360.0f) - 180 );
 		// A swoop is considered once the angle has moved m_angularDiffToPlay (120) degrees from
 		// the last recorded angle.
 		if (diff >= m_angularDiffToPlay)

@@ -149,6 +149,25 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void ABallThatRollsOutOfTheLastBallTriggerNoLongerCounts()
+	{
+		Play();
+		UnityEngine.Object.FindObjectOfType<BallEmitter>().StopEmitting();
+		LastBallTrigger trigger = UnityEngine.Object.FindObjectOfType<LastBallTrigger>();
+		// Any ball in the trigger counts, and the goal needs two.
+		Harness.Set(trigger, "m_triggerOnMovingTowardsGoal", false);
+		trigger.Goal.Reset(2);
+		BallController balls = GameController.Instance.BallController;
+
+		Ball away = balls.Emit(trigger.transform.position);
+		away.RigidBody.velocity = new Vector3(0, 0, 20);
+		Harness.Run(0.5f);
+		balls.Emit(trigger.transform.position);
+		Harness.Run(0.1f);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
 	public void HoldingBlueOrRedPressesThatColoursElementsUntilReleased()
 	{
 		Play();
@@ -192,6 +211,40 @@ public class PlayTests
 		Tap(fan.transform.Find("Fan ClickCollider").gameObject);
 		Assert.Equal(InteractiveElement.InteractiveElementType.Blue, fan.ElementType);
 		Assert.False(fan.Activated);
+	}
+
+	[Fact]
+	public void ACameraTweensToMatchAnotherAndACallbackCanChainATween()
+	{
+		StartLevel();
+		LevelCameras cameras = UnityEngine.Object.FindObjectOfType<LevelCameras>();
+		LevelCamera tutorial = cameras.TutorialCamera;
+		Vector3 matchedForward = Vector3.zero;
+		bool chainedDone = false;
+		tutorial.TweenToMatch(cameras.Intro, 0.5f, () =>
+		{
+			matchedForward = tutorial.Active.transform.forward;
+			tutorial.TweenToResetPosition(0.5f, () => chainedDone = true);
+		});
+		Harness.Run(1.1f);
+		Assert.InRange((cameras.Intro.Active.transform.forward - matchedForward).magnitude, 0f, 0.001f);
+		Assert.True(chainedDone);
+	}
+
+	[Fact]
+	public void ADestroyedElementControllerLeavesTheLevelAndPauseEvents()
+	{
+		Harness.Fresh();
+		GameController game = Program.Boot();
+		Harness.Run(1f);
+		UnityEngine.Object.Destroy(game.InteractiveElementController);
+		Harness.Run(0.1f);
+
+		foreach (string levelEvent in new[] { "OnCountdownStart", "OnLevelEnd", "OnLevelReset" })
+		{
+			Assert.Equal(0, Harness.DestroyedHandlers(typeof(Level), null, levelEvent));
+		}
+		Assert.Equal(0, Harness.DestroyedHandlers(typeof(PauseScreen), null, "OnPauseToggled"));
 	}
 
 	[Fact]

@@ -98,8 +98,7 @@ public class ProgressTests
 		Assert.Contains("Area Two", m_unlocked);
 		Assert.Same(m_gameData.Areas[1], m_gameData.MostRecentlyUnlockedArea());
 
-		// Level select's buttons listen to every level's reset, as the program joins them.
-		m_gameData.Areas.ForEach(area => System.Array.ForEach(area.Levels, level => level.OnReset += () => { }));
+		// Nothing listens to the levels' reset here, as before level select is first shown.
 		m_gameData.PlayerProgress.Reset();
 		Assert.True(m_gameData.Areas[1].IsLocked());
 		Assert.True(Level(0, 1).IsLocked());

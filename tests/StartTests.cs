@@ -69,6 +69,21 @@ public class StartTests
 		Assert.Equal(new[] { "first", "second" }, calls);
 	}
 
+	[Fact]
+	public void ASecondGameControllerDestroysItselfAndLoadsNothing()
+	{
+		Harness.Fresh();
+		GameController game = Program.Boot();
+		Harness.Run(1f);
+
+		// As when the scene that holds the boot object is loaded again.
+		new GameObject("GameController").AddComponent<GameController>();
+		Harness.Run(1f);
+		Assert.Same(game, GameController.Instance);
+		Assert.Single(Object.FindObjectsOfType<GameController>());
+		Assert.Single(Object.FindObjectsOfType<GameData>());
+	}
+
 	private static void AssertShown(GameController game, string screen)
 	{
 		Assert.Equal(screen, game.UIController.CurrentScreen.name);

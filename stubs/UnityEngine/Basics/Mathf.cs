@@ -49,6 +49,12 @@ namespace UnityEngine
             return a + (b - a) * Clamp01(t);
         }
 
+        /// <summary>Wraps t into the range 0 to length, negative values included: Repeat(-165, 360) is 195.</summary>
+        public static float Repeat(float t, float length)
+        {
+            return Clamp(t - Floor(t / length) * length, 0f, length);
+        }
+
         /// <summary>Equal within a relative tolerance of 1e-6 (or a few float epsilons near zero).</summary>
         public static bool Approximately(float a, float b)
         {

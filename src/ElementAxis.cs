@@ -15,9 +15,9 @@ public static class ElementAxis
     static public Vector3 CalculateForceVector(float force, Axis axis)
     {
         float xForce = (axis == ElementAxis.Axis.XAxis) ? force : 0;
-        float ForceForce = (axis == ElementAxis.Axis.YAxis) ? force : 0;
+        float yForce = (axis == ElementAxis.Axis.YAxis) ? force : 0;
         float ZForce = (axis == ElementAxis.Axis.ZAxis) ? force : 0;
-        return new Vector3(xForce, ForceForce, ZForce);
+        return new Vector3(xForce, yForce, ZForce);
     }
 
     /// <summary>

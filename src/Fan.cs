@@ -39,10 +39,10 @@ public class Fan : InteractiveElement
 
         if (ball != null && m_on)
         {
-            Vector3 toBall = m_rotor.transform.position - ball.transform.position;
+            Vector3 ballToRotor = m_rotor.transform.position - ball.transform.position;
             // Only pushes a ball on the outward side of the rotor along transform.up; a ball
             // behind the rotor is ignored.
-            if (Vector3.Dot(toBall, transform.up) < 0)
+            if (Vector3.Dot(ballToRotor, transform.up) < 0)
             {
                 // Tell the ball that it's moving upwards - ball needs to slow lateral movement down
                 ball.DampVelocityLateralTo(transform.up, 1.0f - m_lateralVelocityDamping);

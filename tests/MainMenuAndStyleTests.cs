@@ -6,7 +6,7 @@ using Xunit;
 /// <summary>
 /// The main menu screen and the UI style effects.
 /// </summary>
-public class RemainingTests
+public class MainMenuAndStyleTests
 {
 	[Fact]
 	public void MainMenuLoadsTheSceneByIndexAfterTheFadeAndItPlays()

@@ -97,7 +97,7 @@ public class EndOfLevelSequence
 
     private void StartTransitionBackAfterMaxDelay()
     {
-        StartTransitionBack(2.5f);
+        StartTransitionBack(Level.END_OF_LEVEL_SEQUENCE_TRANSITION_BACK_TIME);
     }
 
     private void SetTimeScale(float scale)

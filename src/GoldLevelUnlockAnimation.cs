@@ -112,7 +112,7 @@ public class GoldLevelUnlockAnimation : MonoBehaviour
         // delay, so with delay 1 it appears at 1.45 s.
         textBlock.DOAnchorPosX(textBlockIn, TOTAL_ANIM_TIME * TET_BOX_ANIM_TIME_PROP).SetDelay(delay);
 
-        Timer.DelayedCall(TOTAL_ANIM_TIME * 0.3f + delay, () =>
+        Timer.DelayedCall(TOTAL_ANIM_TIME * LINE_VISIBLE_ANIM_PROP + delay, () =>
         {
             line.gameObject.SetActive(true);
         });

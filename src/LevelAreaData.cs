@@ -27,7 +27,7 @@ public class LevelAreaData : BaseScriptableObject
     private int m_areaIdx;
 
     [SerializeField]
-    private LevelData[] m_levels = new LevelData[6];
+    private LevelData[] m_levels = new LevelData[NUM_LEVELS_PER_AREA];
     private string m_name = string.Empty;
     private bool m_locked;
 

@@ -9,7 +9,7 @@ public class LevelAreaUI : MonoBehaviour
 {
     // THIS ASSUMES THAT THERE IS SIX LEVELS PER AREA
     [SerializeField]
-    private AreaLevelButton[] m_levelButtons = new AreaLevelButton[6];
+    private AreaLevelButton[] m_levelButtons = new AreaLevelButton[LevelAreaData.NUM_LEVELS_PER_AREA];
 
     public AreaLevelButton[] LevelButtons
     {
@@ -31,7 +31,7 @@ public class LevelAreaUI : MonoBehaviour
 
         // Needs six assigned buttons and at least six levels in areaData. The index also decides
         // each button's text side.
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < LevelAreaData.NUM_LEVELS_PER_AREA; i++)
         {
             m_levelButtons[i].Init(areaData.Levels[i], goldLine, i);
         }

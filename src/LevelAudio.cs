@@ -57,7 +57,7 @@ public class LevelAudio : MonoBehaviour
     private void HandleLevelInit(Level level)
     {
         // Index 4 is the boss level; leaving it for any other level swaps the boss track back out.
-        if(level.Data.LevelInAreaIndex != 4 && CurrentlyPlayingBossAudioClip())
+        if(level.Data.LevelInAreaIndex != LevelAreaData.BOSS_LEVEL_INDEX && CurrentlyPlayingBossAudioClip())
         {
             MasterAudio.OnlyPlaylistController.TriggerPlaylistClip("SecondTwo");
         }
@@ -67,7 +67,7 @@ public class LevelAudio : MonoBehaviour
     {
         // Boss music starts at the countdown rather than at init, and is not retriggered if
         // already playing.
-        if (level.Data.LevelInAreaIndex == 4 && !CurrentlyPlayingBossAudioClip())
+        if (level.Data.LevelInAreaIndex == LevelAreaData.BOSS_LEVEL_INDEX && !CurrentlyPlayingBossAudioClip())
         {
             MasterAudio.OnlyPlaylistController.TriggerPlaylistClip("Boss");
         }
@@ -186,7 +186,7 @@ public class LevelAudio : MonoBehaviour
         m_levelFxFadeTweener = DOTween.To(
             () => { return MixerVolume(levelFxMixer, LEVEL_FX_VOL_PARAMER_NAME); },
             (vol) => { SetMixerVolume(levelFxMixer, LEVEL_FX_VOL_PARAMER_NAME, vol); },
-            -80.0f, 1f).SetUpdate(true);
+            -80.0f, LEVEL_FX_FADE_DURATION).SetUpdate(true);
     }
 
     private GroupBus FindBus(DynamicSoundGroupCreator groupCreator, string busName )

@@ -101,20 +101,20 @@ public class LevelData : BaseScriptableObject
 
     private string DetermineLevelName(int areaIdx, int levelInAreaIdx)
     {
-        if (levelInAreaIdx == 5)
+        if (levelInAreaIdx == LevelAreaData.GOLD_RUN_LEVEL_INDEX)
         {
             return I2.Loc.LocalizationManager.GetTermTranslation("GOLD_RUN") + " " + (areaIdx + 1).ToString();
         }
         else
         {
             string levelText = I2.Loc.LocalizationManager.GetTermTranslation("LEVEL");
-            if (levelInAreaIdx == 4) // Boss level
+            if (levelInAreaIdx == LevelAreaData.BOSS_LEVEL_INDEX) // Boss level
             {
                 levelText = levelText.ToUpper();
             }
 
             // Five numbered levels per area: area 2, index 3 gives level 2 * 5 + 3 + 1 = 14.
-            return levelText + " " + ((areaIdx * 5) + levelInAreaIdx + 1).ToString();
+            return levelText + " " + ((areaIdx * LevelAreaData.NUM_NON_GOLD_LEVELS_PER_AREA) + levelInAreaIdx + 1).ToString();
         }
     }
 
@@ -130,12 +130,12 @@ public class LevelData : BaseScriptableObject
 
     public bool IsBossLevel()
     {
-        return m_levelInAreaIdx == 4;
+        return m_levelInAreaIdx == LevelAreaData.BOSS_LEVEL_INDEX;
     }
 
     public bool IsGoldBossLevel()
     {
-        return m_levelInAreaIdx == 5;
+        return m_levelInAreaIdx == LevelAreaData.GOLD_RUN_LEVEL_INDEX;
     }
 
     private void HandleLevelCompleted(LevelData level, float timeLeft)

@@ -13,7 +13,7 @@ public class BallGoal : UnityEngine.MonoBehaviour
     protected void Awake()
     {
         m_lights = GetComponent<BallGoalLights>();
-        gameObject.layer = (int)SRLayers.BallGoal;
+        gameObject.layer = SRLayers.BallGoal;
     }
 
     public void Reset(int capacity)

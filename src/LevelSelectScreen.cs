@@ -73,7 +73,7 @@ public class LevelSelectScreen : GameScreen
     protected void Start()
     {
         // The parent of the first area page is the object the scroll controller moves.
-        RectTransform areaParent = (RectTransform)m_areaUI.GetComponent<RectTransform>().parent.GetComponent<RectTransform>();
+        RectTransform areaParent = m_areaUI.GetComponent<RectTransform>().parent.GetComponent<RectTransform>();
         float areaUiPageSize = m_areaUI.GetComponent<RectTransform>().sizeDelta.y;
 
         m_scrollController = gameObject.AddComponent<LevelSelectScreenScrollController>();

@@ -1,4 +1,4 @@
-// Stand-in for Unity's asset deserialization: builds GameObject trees and assets from the JSON format in DESIGN.md.
+// Stand-in for Unity's asset deserialization: builds GameObject trees and assets from the JSON resource format.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Resources: loads JSON resources (see DESIGN.md) beside the assembly, cached by path.
+// Stand-in for UnityEngine.Resources: loads JSON resources beside the assembly, cached by path.
 using System;
 using System.Collections.Generic;
 using System.IO;
